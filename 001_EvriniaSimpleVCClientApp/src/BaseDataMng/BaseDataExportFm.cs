@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Evrinia.SimpleVC.Model;
+using TorsaRen.Framework.GridBind.WinForm;
+using Evrinia.SimpleVC.Drawing;
+using TorsaRen.Extend;
+
+namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
+{
+    public partial class BaseDataExportFm : Form
+    {
+        #region property
+        private IGridViewBind<EnVCClassroom> ClassroomBind;
+
+        private IGridViewBind<EnVCCourse> CourseBind;
+
+        private IGridViewBind<EnVCSquadView> SquadBind;
+        
+        private IGridViewBind<EnVCTeacher> TeacherBind;
+
+        #endregion
+
+        #region construction
+        public BaseDataExportFm()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// All four lists are loaded once here. The export later writes these bound lists, not
+        /// freshly read data.
+        /// </summary>
+        private void BaseDataExportFm_Load( object sender, EventArgs e )
+        {
+            ClassroomBind = new GridViewBind<EnVCClassroom>(ClassroomGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel);
+            CourseBind = new GridViewBind<EnVCCourse>(CourseGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel);
+            SquadBind = new GridViewBind<EnVCSquadView>(SquadGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel);
+            TeacherBind = new GridViewBind<EnVCTeacher>(TeacherGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel);
+
+            ClassroomBind.Binding(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.ClassroomMng.ListClassroom());
+            CourseBind.Binding(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.CourseMng.ListCourse());
+            TeacherBind.Binding(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.ListTeacher());
+
+            var grades = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.GradeMng.ListGrade();
+            // ToDictionary throws if two grades share an AutoId.
+            var gradeDic = grades.ToDictionary( x => x.AutoId );
+
+            var squadL = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.SquadMng.ListSquad();
+            var arr = new List<EnVCSquadView>();
+            foreach(EnVCSquad squad in squadL )
+            {
+                var newOne = new EnVCSquadView(squad);
+                // A GradeId of zero or less means no grade and leaves GradeName unset. A positive
+                // id missing from gradeDic throws KeyNotFoundException.
+                if (squad.GradeId > 0)
+                    newOne.GradeName = gradeDic[squad.GradeId].Name;
+                arr.Add( newOne );
+            }
+
+            SquadBind.Binding(arr);
+            
+
+            new FormMemoryImpl(this, Evrinia.K12EM.UICommon.EMClientApp.ClientConfig);
+        }
+
+        private void ExportTs_Click( object sender, EventArgs e )
+        {
+            var tFile = ExIO.GetSaveFileName( "xls files(*.xls)|*.xls|All files(*.*)|*.*", WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + "_基础数据" );
+            // An empty name means the save dialog was cancelled, so nothing is exported.
+            if (string.IsNullOrEmpty(tFile)) return;
+
+            var list1 = new List<EtpClassroom>();
+            foreach (var x in this.ClassroomBind.DataSource)
+                list1.Add(new EtpClassroom { Value = x });
+
+            var list2 = new List<EtpCourse>();
+            foreach (var x in this.CourseBind.DataSource)
+                list2.Add(new EtpCourse { Value = x });
+
+            var list3 = new List<EtpSquad>();
+            foreach (var x in this.SquadBind.DataSource)
+                list3.Add(new EtpSquad { Value = x });
+
+            var list4 = new List<EtpTeacher>();
+            foreach (var x in this.TeacherBind.DataSource)
+                list4.Add(new EtpTeacher { Value = x });
+
+            // The lists go in the same order as the tabs: classes, teachers, courses, classrooms.
+            // Each holds a different row type, hence the untyped IList.
+            var list = new List<System.Collections.IList>();
+            list.Add(list3);
+            list.Add(list4);
+            list.Add(list2);
+            list.Add(list1);
+           
+
+            // r.Key reports success, and r.Text carries the failure message.
+            var r = WinFmApp.ExcelImportExport.ExportHeterogeneity(tFile, list);
+            if (r.Key) ExUI.ShowInfo("成功导出基础数据到文件：" + tFile);
+            else ExUI.ShowErrInfo("导出基础数据失败，信息：" + r.Text);
+        }
+
+    }
+}

@@ -1,0 +1,69 @@
+using TorsaRen.Extend;
+using TorsaRen.Extend.ControlEx;
+using System;
+using System.Windows.Forms;
+
+namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
+{
+    /// <summary>
+    /// 课务安排目录
+    /// </summary>
+    public partial class LessonDirectFm : BaseDirectFm
+    {
+        public LessonDirectFm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Handles item clicks for all three button groups, so case labels must match e.Value
+        /// exactly; an unmatched value does nothing.
+        /// </summary>
+        private void ItemClick(object sender, ButtonGroupEventArgs e)
+        {
+            // Codes group by area: 3001 homeroom, 31xx grade lessons, 32xx special lessons.
+            switch (e.Value)
+            {
+                case "班主任安排":
+                    FunctionResponse_SlnDsn.Response(3001);
+                    break;
+
+                case "年级课务安排":
+                    FunctionResponse_SlnDsn.Response(3101);
+                    break;
+                case "年级固定课":
+                    FunctionResponse_SlnDsn.Response(3102);
+                    break;
+                case "安排教师":
+                    FunctionResponse_SlnDsn.Response(3103);
+                    break;
+                case "安排场地":
+                    FunctionResponse_SlnDsn.Response(3104);
+                    break;
+                case "年级课务导出":
+                    FunctionResponse_SlnDsn.Response(3105);
+                    break;
+                case "年级课务导入":
+                    FunctionResponse_SlnDsn.Response(3106);
+                    break;
+                case "特殊课务安排":
+                    FunctionResponse_SlnDsn.Response(3201);
+                    break;
+                case "特殊课务导出":
+                    FunctionResponse_SlnDsn.Response(3202);
+                    break;
+                case "特殊课务导入":
+                    FunctionResponse_SlnDsn.Response(3203);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Set on Load, before any button on the page can be clicked.
+        /// </summary>
+        private void LessonDirectFm_Load(object sender, EventArgs e)
+        {
+            MainDirectFmType = typeof(MainDirectFm_SlnDsn);
+        }
+    }
+}

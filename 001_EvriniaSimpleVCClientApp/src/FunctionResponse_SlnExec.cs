@@ -1,0 +1,80 @@
+using System.Windows.Forms;
+using Evrinia.K12EM.UICommon;
+using Evrinia.SimpleVC.ClientApp.BaseDataMng;
+using Evrinia.SimpleVC.ClientApp.ScheduleDesign;
+using Evrinia.SimpleVC.ClientApp.TableFieldExp;
+using Evrinia.SimpleVC.ClientBizLogic;
+using Evrinia.SimpleVC.Drawing;
+using Evrinia.SimpleVC.Model;
+using TorsaRen.Extend;
+
+namespace Evrinia.SimpleVC.ClientApp
+{
+    /// <summary>
+    /// Dispatches menu function codes to dialogs or notices.
+    /// </summary>
+    public class FunctionResponse_SlnExec
+    {
+        public static void Response(int tcode)
+        {
+            switch (tcode)
+            {
+                // Codes 8101 to 8302 are planned functions. Each shows a not-ready notice and
+                // returns, so it never reaches the error at the end.
+                case 8101:
+                    TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
+                    return;
+                case 8102:
+                    TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
+                    return;
+                case 8201:
+                    TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
+                    return;
+                case 8202:
+                    TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
+                    return;
+                case 8203:
+                    TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
+                    return;
+
+                case 8301:
+                    TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
+                    return;
+                case 8302:
+                    TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
+                    return;
+
+                // Codes 10001 to 10003 open modal user dialogs with no follow-up action.
+                case 10001:
+                    var form3 = new UserInfoViewFm();
+                    form3.ShowDialog();
+                    return;
+                case 10002:
+                    var form4 = new UserInfoModifyFm();
+                    form4.ShowDialog();
+                    return;
+                case 10003:
+                    UserPasswordModifyFm form5 = new UserPasswordModifyFm();
+                    form5.ShowDialog();
+                    return;
+                case 10004:
+                    ConfigFm_Schedule form1 = new ConfigFm_Schedule();
+                    // Config is reloaded only when the dialog closes with OK. Cancel leaves the
+                    // running config as it is.
+                    if (form1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ReLoadAppConfig, null);
+                    return;
+                case 10005:
+                    ConfigFm_Color form2 = new ConfigFm_Color();
+                    if (form2.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ReLoadAppConfig, null);
+                    return;
+            }
+
+            // Any code not matched above falls through to here. The message names the function
+            // using its description from FunctionTree_SlnDsn.
+            TorsaRen.Extend.ExUI.ShowErrInfo(string.Format("功能 {0} 尚未实现", FunctionTree_SlnDsn.GetDescription(tcode)));
+        }
+
+    }
+}

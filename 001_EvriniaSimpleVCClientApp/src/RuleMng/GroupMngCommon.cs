@@ -1,0 +1,209 @@
+namespace Evrinia.SimpleVC.ClientApp.RuleMng
+{
+    using System.Collections.Generic;
+    using Evrinia.SimpleVC.Drawing;
+    using Evrinia.SimpleVC.Model;
+    using WinFmApp.BizLogic.ScheduleDesign;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Group members are stored as ids plus the group's EntityTypeName, which must equal the simple
+    /// class name of one of the five supported types.
+    /// </summary>
+    public static class GroupMngCommon
+    {
+        public static IList<IViewEntity> GetViewMembers(EnVCRuleGroup group)
+        {
+            List<IViewEntity> list = new List<IViewEntity>();
+            // Members are resolved one by one against the current providers, so the result follows
+            // member order.
+            IEnumerable<EnVCRuleGroupMember> members = RuleGroupMng.GetMembers(group);
+            IDataProviderBaseData baseData = BaseDataMng.BaseDataProvider;
+            IDataProviderLesson ltb = LessonMng.LessonProvider;
+
+            foreach (var item in members)
+            {
+                // A group whose EntityTypeName matches none of the branches yields an empty list
+                // rather than an error.
+                if (group.EntityTypeName == typeof(EnVCSquad).Name)
+                {
+                    var squad = baseData.TryGetSquad(item.MemberId);
+                    // Ids that no longer resolve are skipped silently, so the returned list can be
+                    // shorter than the stored member list.
+                    if (squad != null)
+                    {
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                    }
+                }
+                else if (group.EntityTypeName == typeof(EnVCCourse).Name)
+                {
+                    var squad = baseData.TryGetCourse(item.MemberId);
+                    if (squad != null)
+                    {
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                    }
+                }
+                else if (group.EntityTypeName == typeof(EnVCTeacher).Name)
+                {
+                    var squad = baseData.TryGetTeacher(item.MemberId);
+                    if (squad != null)
+                    {
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                    }
+                }
+                else if (group.EntityTypeName == typeof(EnVCClassroom).Name)
+                {
+                    var squad = baseData.TryGetClassroom(item.MemberId);
+                    if (squad != null)
+                    {
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                    }
+                }
+                else if (group.EntityTypeName == typeof(EnVCSquadLesson).Name)
+                {
+                    // Class lessons come from the lesson provider, not base data, but are still
+                    // wrapped using base data.
+                    var squad = ltb.TryGetSquadLesson(item.MemberId);
+                    if (squad != null)
+                    {
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                    }
+                }
+            }
+            return list;
+        }
+
+
+        /// <summary>
+        /// Returns null when the user cancels or the group type is unsupported; an empty list means
+        /// the user confirmed with no members. Callers must tell these apart.
+        /// </summary>
+        public static IList<IViewEntity> SelectViewMembers(EnVCRuleGroup group, IList<IViewEntity> oldValues)
+        {
+
+            IDataProviderBaseData baseData = BaseDataMng.BaseDataProvider;
+            List<IViewEntity> list = new List<IViewEntity>();
+            if (group.EntityTypeName == typeof(EnVCSquad).Name)
+            {
+                List<EnVCSquad> oldSquads = new List<EnVCSquad>();
+                if (oldValues != null)
+                {
+                    foreach (var item in oldValues)
+                    {
+                        // Only AutoId is copied into the preselection, so the dialog must match
+                        // previous members by id alone.
+                        oldSquads.Add(new EnVCSquad() { AutoId = item.SourceEntity.AutoId });
+                    }
+                }
+                // Every dialog returns null on cancel, which is passed straight up instead of an
+                // empty list.
+                IList<EnVCSquad> squads = BaseDataSelect.BaseDataSelectCommon.SelectSquads("选择组成员", oldSquads);
+                if (squads == null)
+                {
+                    return null;
+                }
+                foreach (var item in squads)
+                {
+                    list.Add(ViewEntityBuilder.GetViewEntity(baseData, item));
+                }
+            }
+            else if (group.EntityTypeName == typeof(EnVCCourse).Name)
+            {
+                List<EnVCCourse> oldCourses = new List<EnVCCourse>();
+                if (oldValues != null)
+                {
+                    foreach (var item in oldValues)
+                    {
+                        oldCourses.Add(new EnVCCourse() { AutoId = item.SourceEntity.AutoId });
+                    }
+                }
+                IList<EnVCCourse> courses = BaseDataSelect.BaseDataSelectCommon.SelectCourses("选择组成员", oldCourses, false);
+                if (courses == null)
+                {
+                    return null;
+                }
+                foreach (var item in courses)
+                {
+                    list.Add(ViewEntityBuilder.GetViewEntity(baseData, item));
+                }
+            }
+            else if (group.EntityTypeName == typeof(EnVCTeacher).Name)
+            {
+                List<EnVCTeacher> oldTeachers = new List<EnVCTeacher>();
+                if (oldValues != null)
+                {
+                    foreach (var item in oldValues)
+                    {
+                        oldTeachers.Add(new EnVCTeacher() { AutoId = item.SourceEntity.AutoId });
+                    }
+                }
+                // Teacher selection takes the preselection as its third argument; the second is
+                // passed as null.
+                IList<EnVCTeacher> teachers = BaseDataSelect.BaseDataSelectCommon.SelectTeaches("选择组成员", null, oldTeachers);
+                if (teachers == null)
+                {
+                    return null;
+                }
+                foreach (var item in teachers)
+                {
+                    list.Add(ViewEntityBuilder.GetViewEntity(baseData, item));
+                }
+            }
+            else if (group.EntityTypeName == typeof(EnVCClassroom).Name)
+            {
+                List<EnVCClassroom> oldTeachers = new List<EnVCClassroom>();
+                if (oldValues != null)
+                {
+                    foreach (var item in oldValues)
+                    {
+                        oldTeachers.Add(new EnVCClassroom() { AutoId = item.SourceEntity.AutoId });
+                    }
+                }
+                IList<EnVCClassroom> items = BaseDataSelect.BaseDataSelectCommon.SelectClassroomes("选择组成员", oldTeachers);
+                if (items == null)
+                {
+                    return null;
+                }
+                foreach (var item in items)
+                {
+                    list.Add(ViewEntityBuilder.GetViewEntity(baseData, item));
+                }
+            }
+            else if (group.EntityTypeName == typeof(EnVCSquadLesson).Name)
+            {
+                SpecialLsnMultiSltFm fm = new SpecialLsnMultiSltFm();
+                fm.Text = "选择组成员";
+                List<ViewSquadLesson> oldValues2 = new List<ViewSquadLesson>();
+                if (oldValues != null)
+                {
+                    foreach (var item in oldValues)
+                    {
+                        // Class lessons are preselected from the full source entity, not an
+                        // id-only stub, because the dialog works with view objects.
+                        oldValues2.Add(new ViewSquadLesson(baseData, item.SourceEntity as EnVCSquadLesson));
+                    }
+                }
+                fm.Values = oldValues2;
+                // fm.Values is read back after OK, so the dialog replaces the preselected list
+                // with the user's choice.
+                if (fm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    foreach (var item in fm.Values)
+                    {
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, item));
+                    }
+
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            else
+            {
+                return null;
+            }
+            return list;
+        }
+    }
+}

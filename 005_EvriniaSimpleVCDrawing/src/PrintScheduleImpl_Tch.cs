@@ -1,0 +1,102 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using Evrinia.K12EM.Model;
+using Evrinia.SimpleVC.Model;
+using TorsaRen.Extend;
+using TorsaRen.Framework;
+using TorsaRen.Framework.GridBind;
+
+namespace Evrinia.SimpleVC.Drawing
+{
+    /// <summary>
+    /// 打印 教师课表。
+    /// </summary>
+    class PrintScheduleImpl_Tch : IPrintSchedule
+    {
+        
+        private ViewEMUser User { get; set; }
+
+        private IDataProviderBaseData BaseDataProvider { get; set; }
+
+        private EntitySchedule<IViewEntity> Data { get; set; }
+
+        private ScheduleViewCfg Config { get; set; }
+
+        public PrintScheduleImpl_Tch(ViewEMUser user, IDataProviderBaseData baseDataProvider, EntitySchedule<IViewEntity> data, ScheduleViewCfg config)
+        {
+            this.User = user;
+            this.BaseDataProvider = baseDataProvider;
+            this.Data = data;
+            this.Config = config;
+        }
+
+        public void Print(PrintDocument Doc, Graphics graphics, Rectangle rect)
+        {
+            // top is the running vertical offset from rect.Top. Each band adds its height, plus a
+            // gap after it.
+            var top = 20;
+
+            // Bands are 20 offset + 80 title + 10 gap + 60 header + 30 gap, so the grid starts at
+            // rect.Top + 200.
+            var headerTopRect = new Rectangle(rect.Left, rect.Top + top, rect.Width, 80);
+            top += headerTopRect.Height;
+            graphics.DrawString(User.CustomerName, new Font("宋体", DrawComm.SuitFontSize(headerTopRect.Height, 1), FontStyle.Bold), new SolidBrush(Color.Black), headerTopRect,
+                DrawComm.PrintTextFormat);
+            top += 10;
+            var headerRect = new Rectangle(rect.Left, rect.Top + top, rect.Width, 60);
+            top += headerRect.Height;
+            var tchName = Data.Entity.Name;
+            // The head-teacher suffix is added only for a non-empty list. It joins the squads'
+            // names with commas.
+            if (Data.HeadTeacherList != null && Data.HeadTeacherList.Count > 0)
+                tchName = tchName + "  班主任：" + ExString.Combination(",", Data.HeadTeacherList, x => x.Squad.Name);
+            graphics.DrawString(tchName, new Font("宋体", DrawComm.SuitFontSize(headerRect.Height, 1), FontStyle.Bold), new SolidBrush(Color.Black), headerRect,
+                DrawComm.PrintTextFormat);
+            // --- --- ---
+            var gridDraw = new ScheduleGrid<PrtMatterCellTch>(this.Data.Solution.Value, Config.SectionsOrderIsColumn, new dlgNewBorderCell(GetNewBorderCell), new dlgNewScheduleCell(GetNewMatterCell));
+            PrtMatterCellTch cell;
+            ViewSquadLesson lsn;
+            // This first pass only fills each cell's text from the schedule slot at its own Time.
+            // Drawing waits until gridDraw.Rect is set.
+            foreach (var pcell in gridDraw.EachCell())
+            {
+                cell = pcell;
+                lsn = this.Data.Schedule[cell.Time];
+                // "\r\n" puts each part of the lesson text on its own line inside the cell.
+                cell.Text = ViewEntityBuilder.BuildText(lsn, typeof(EnVCTeacher), Config, "\r\n");
+            }
+            // --- --- ---
+            top += 30;
+            var height = rect.Height - top;
+            // Grid height is capped at the page width. For example, an 800×1100 rect leaves 900,
+            // which is cut to 800.
+            height = height > rect.Width ? rect.Width : height;
+            gridDraw.Rect = new Rectangle(rect.Left, rect.Top + top, rect.Width, height);
+            // Draw
+            foreach (var cell2 in gridDraw.EachBorderCell())
+                (cell2 as PrtBorderCell).Draw(graphics);
+            // Matter cells are drawn after all border cells so their text lies over the border
+            // lines.
+            foreach (var pcell in gridDraw.EachCell())
+            {
+                cell = pcell;
+                cell.Draw(graphics);
+            }
+        }
+
+        // |||||||||||||||||||||||||||||||||||||||||||||||
+        // ||||||||||| Grid GetNewCell ||||||||||||||||||||||||||
+        // ||||||||||||||||||||||||||||||||||||||||||||||||
+
+        IScheduleCell GetNewMatterCell(VcTime time)
+        {
+            // The cell's Time is the key used to look up its lesson in Data.Schedule.
+            return new PrtMatterCellTch() { Time = time };
+        }
+
+        IScheduleBorderCell GetNewBorderCell()
+        {
+            return new PrtBorderCell();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Evrinia.SimpleVC.Model {
+    /// <summary>
+    /// Notices sent to IUIModule.UIMessageHandler; several share names with Message_Module.
+    /// </summary>
+    public enum Message_UI {
+        ModeChanged,
+
+        SolutionChanged,
+        NowSlnPropertyChanged,
+        BaseDataChanged,
+        LessonChanged,
+        RuleGroupChanged,
+        RuleValueChanged,
+
+        ScheduleChanged,
+        ScheduleIsModifiedChanged,
+
+        ViewStyleChanged,
+
+        FocuseActChanged,
+        ReferenceEntityChanged
+    }
+}

@@ -1,0 +1,6 @@
+namespace Evrinia.SimpleVC.Model {
+    /// <summary>
+    /// Lets callers obtain the design engine on demand rather than holding one.
+    /// </summary>
+    public delegate ISlnDsnEngine dlgGetVcEngine();
+}
