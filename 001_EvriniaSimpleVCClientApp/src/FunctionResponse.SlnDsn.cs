@@ -399,14 +399,14 @@ namespace Evrinia.SimpleVC.ClientApp
                     {
                         ConfigFm_Schedule form = new ConfigFm_Schedule();
                         if (form.ShowDialog() == DialogResult.OK)
-                            WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.UI_SYSTEM_PARAM_CHANGED, null);
+                            WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                         break;
                     }
                 case 10005:
                     {
                         ConfigFm_Color form = new ConfigFm_Color();
                         if (form.ShowDialog() == DialogResult.OK)
-                            WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.UI_SYSTEM_PARAM_CHANGED, null);
+                            WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                         break;
                     }
 

@@ -62,12 +62,12 @@ namespace Evrinia.SimpleVC.ClientApp
                     // Config is reloaded only when the dialog closes with OK. Cancel leaves the
                     // running config as it is.
                     if (form1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                        WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ReLoadAppConfig, null);
+                        WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                     return;
                 case 10005:
                     ConfigFm_Color form2 = new ConfigFm_Color();
                     if (form2.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                        WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ReLoadAppConfig, null);
+                        WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                     return;
             }
 

@@ -655,7 +655,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
         public void UIMessageHandler(Message_UI message, object data)
         {
-            if (message == Message_UI.ClientModeChanged)
+            if (message == Message_UI.ModeChanged)
             {
                 AtVCSlnMMItem.Checked = WinFmApp.BizLogic.Mode == ClientBizLogicMode.SolutionDesign;
                 AtSlnExecMMItem.Checked = WinFmApp.BizLogic.Mode == ClientBizLogicMode.SolutionExec;
@@ -687,7 +687,7 @@ namespace Evrinia.SimpleVC.ClientApp
         private void UIMessageHandler_SlnExec(Message_UI message, object data)
         {
             Message_UI mssg = message;
-            if (mssg == Message_UI.ClientModeChanged)
+            if (mssg == Message_UI.ModeChanged)
             {
                 DutyPage.Text = "待执行调代停补";
                 RefreshMainFmText();
@@ -700,7 +700,7 @@ namespace Evrinia.SimpleVC.ClientApp
             {
                 // A mode change and a solution change share a full refresh and both switch to the
                 // timetable list tab.
-                case Message_UI.ClientModeChanged:
+                case Message_UI.ModeChanged:
                 case Message_UI.SolutionChanged:
                     {
                         RefreshGroupGrid();

@@ -19,6 +19,7 @@ namespace Evrinia.SimpleVC.Model {
         /// Filters on both name and main course.
         /// </summary>
         IList<EnVCTeacher> Query(string name, EnVCCourse mainCourse);
+        IList<EnVCTeacher> Query(string name);
 
         IList<EnVCTeacher> ListTeacher ();
     }

@@ -2,7 +2,6 @@ using TorsaRen.Framework.Config;
 using TorsaRen.Framework.Criterion;
 
 using Evrinia.K12EM.Model;
-using TorsaRen.Framework.DomainModel;
 using TorsaRen.Framework.GridBind;
 
 namespace Evrinia.SimpleVC.Model {

@@ -18,6 +18,19 @@ namespace Evrinia.SimpleVC.Model {
         ViewStyleChanged,
 
         FocuseActChanged,
-        ReferenceEntityChanged
+        ReferenceEntityChanged,
+
+        NewSolution,
+        OpenSolution,
+        ScheduleSome,
+        LockMng,
+        ReCalibrationByCourse,
+        ReCalibrationByTch,
+
+        ITEM_NEWSELECTED,
+        HIGLIGHT_ENABLED,
+        SQUAD_COMBINE_COMPERE_MODE_CHANGED,
+        DATA_RELOADED,
+        SET_FOCUSED_TIME
     }
 }

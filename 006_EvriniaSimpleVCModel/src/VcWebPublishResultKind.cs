@@ -28,6 +28,9 @@ namespace Evrinia.SimpleVC.Model {
         PublishKeyIsDisable,
 
         [Description("TempKey无效")]
-        TempKeyIsDisable
+        TempKeyIsDisable,
+
+        [Description("其他错误")]
+        OtherErr
     }
 }

@@ -98,7 +98,7 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
         private void ProcMngPb_Click(object sender, EventArgs e)
         {
 
-            WinFmApp.BizLogic.Mode = ClientBizLogicMode.ExeMode;
+            WinFmApp.BizLogic.Mode = ClientBizLogicMode.SolutionExec;
         }
 
         /// <summary>
@@ -108,20 +108,20 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
         /// <param name="data"></param>
         public void UIMessageHandler(Message_UI message, object data)
         {
-            if (message == Message_UI.AppStart)
+            if (message == Message_UI.ModeChanged)
             {
                 // Outside display mode this panel closes on start and returns, so the button
                 // states below are never set.
-                if (this.WinFmApp.BizLogic.Mode != ClientBizLogicMode.DisplayMode)//非显示模式，关闭窗体
+                if (this.WinFmApp.BizLogic.Mode != ClientBizLogicMode.SolutionDesign)//非显示模式，关闭窗体
                 {
                     this.Close();
                     return;
                 }
             }
-            if (message == Message_UI.AppStart || message == Message_UI.DataModify)
+            if (message == Message_UI.ModeChanged || message == Message_UI.SolutionChanged)
             {
                 // The workflow and advanced buttons depend on an open solution. They are
-                // recomputed on both AppStart and DataModify, so opening or closing a plan updates
+                // recomputed on both ModeChanged and SolutionChanged, so opening or closing a plan updates
                 // them.
                 this.DataImportPb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
                 this.CourseRulePb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;

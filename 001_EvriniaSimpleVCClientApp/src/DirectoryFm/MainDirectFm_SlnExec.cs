@@ -23,11 +23,11 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
         {
             switch (message)
             {
-                case Message_UI.EnterModule:
+                case Message_UI.ModeChanged:
                     {
                         // Only a switch into the SlnExec mode keeps this screen open; entering any
                         // other mode closes it, so a stale directory screen never stays behind.
-                        if (WinFmApp.BizLogic.Mode != ClientBizLogicMode.SlnExec)
+                        if (WinFmApp.BizLogic.Mode != ClientBizLogicMode.SolutionExec)
                         {
                             this.Close();
                         }
@@ -44,8 +44,8 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
         private void ProcMngPb_Click(object sender, EventArgs e)
         {
             // Setting Mode is the only step here; this form does not close itself but relies on
-            // the EnterModule message above to do so.
-            WinFmApp.BizLogic.Mode = ClientBizLogicMode.ProcessMng;
+            // the ModeChanged message above to do so.
+            WinFmApp.BizLogic.Mode = ClientBizLogicMode.SolutionDesign;
         }
 
         /// <summary>

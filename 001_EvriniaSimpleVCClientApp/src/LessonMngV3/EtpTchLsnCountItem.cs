@@ -30,12 +30,8 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
         [ExcelColumn(Title = "教师名称")]
         public string TeacherName { get; set; }
 
-        /// <summary>
-        /// This column title and the property name differ; the copy only fills it if the source
-        /// item has a property named SquadSequence.
-        /// </summary>
         [ExcelColumn(Title = "教师次序")]
-        public string SquadSequence { get; set; }
+        public string TeacherSequence { get; set; }
 
         [ExcelColumn(Title = "正课课节")]
         public int NormalLessonCount { get; set; }

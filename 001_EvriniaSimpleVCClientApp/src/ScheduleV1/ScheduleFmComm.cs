@@ -166,18 +166,18 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
                 return true;
 
             KeyText<WSAdapterResultKind> result = WinFmApp.BizLogic.ScheduleDesign.VcEngine.Save();
-            if (result.Key == WSAdapterResultKind.Succeed)
+            if (result.Key == WSAdapterResultKind.Successful)
             {
                 CancelAutoSave = false;
                 return true;
             }
-            else if (result.Key == WSAdapterResultKind.DB)
+            else if (result.Key == WSAdapterResultKind.ServiceFail)
             {
                 String sErr = "自动保存失败，信息：" + result.Text + "\r\n不要轻易退出程序";
                 CancelAutoSave = true;
                 ExUI.ShowErrInfo(sErr);
             }
-            else if (result.Key == WSAdapterResultKind.Error)
+            else if (result.Key == WSAdapterResultKind.AdapterFail)
             {
                 ExUI.ShowErrInfo("网络错误，信息： " + result.Text + " ，请检查网络连接后点'确定'， 系统将尝试重新连接");
 

@@ -159,7 +159,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
         private void ReLoadSchedule()
         {
             // Outside design mode, or with no solution, the grid keeps its current content.
-            if (WinFmApp.BizLogic.Mode != ClientBizLogicMode.Design ||
+            if (WinFmApp.BizLogic.Mode != ClientBizLogicMode.SolutionDesign ||
                 WinFmApp.BizLogic.ScheduleDesign.NowSolution == null)
                 return;
 
@@ -183,7 +183,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
 
             // Every message first checks the mode, so the window closes on the first message after
             // design mode ends or the solution is cleared.
-            if (WinFmApp.BizLogic.Mode != ClientBizLogicMode.Design ||
+            if (WinFmApp.BizLogic.Mode != ClientBizLogicMode.SolutionDesign ||
                 WinFmApp.BizLogic.ScheduleDesign.NowSolution == null)
             {
                 Close();
@@ -197,7 +197,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
                 Entity = (ISlnEntity)data;
 
             else if (message == Message_UI.HIGLIGHT_ENABLED ||
-                message == Message_UI.NOW_SOLUTION_CHANGED || message == Message_UI.SQUAD_COMBINE_COMPERE_MODE_CHANGED)
+                message == Message_UI.SolutionChanged || message == Message_UI.SQUAD_COMBINE_COMPERE_MODE_CHANGED)
                 ReLoadSchedule();
 
             else if (message == Message_UI.DATA_RELOADED)

@@ -1,0 +1,22 @@
+using TorsaRen.Extend;
+
+namespace Evrinia.K12EM.Model
+{
+    /// <summary>
+    /// The session part of a client's business logic that the common client shell drives.
+    /// </summary>
+    public interface IEMClientBizLogic
+    {
+        /// <summary>
+        /// Logs in; Key is the result, with a null User when the server refused.
+        /// </summary>
+        KeyText<EnLoginResult> Login(string loginName, string password);
+
+        /// <summary>
+        /// Logs in again with the last good credentials.
+        /// </summary>
+        KeyText<bool> ReLogin();
+
+        void Logout();
+    }
+}
