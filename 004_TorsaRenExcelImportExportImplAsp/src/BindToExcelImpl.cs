@@ -3,7 +3,6 @@ using System.Data;
 using TorsaRen.Extend;
 using TorsaRen.Framework.GridBind;
 using Aspose.Cells;
-using TorsaRen.Forms;
 
 namespace TorsaRen.ExcelImportExportImpl_Aspose
 {
