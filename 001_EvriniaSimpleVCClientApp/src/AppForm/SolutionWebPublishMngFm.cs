@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using TorsaRen.Extend.ControlEx;
-using TorsaRen.Extend.ExWinFm;
+using TorsaRen.Extend;
 using TorsaRen.Framework.Criterion;
 using TorsaRen.Framework.GridBind.WinForm;
 using Evrinia.K12EM.UICommon;

@@ -5,6 +5,7 @@ using Evrinia.SimpleVC.Model;
 using TorsaRen.Framework.GridBind.WinForm;
 using Evrinia.SimpleVC.Drawing;
 using TorsaRen.Extend;
+using TorsaRen.Extend.ControlEx;
 
 namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 {
