@@ -89,6 +89,9 @@ namespace TorsaRen.Framework.GridBind.WinForm
 
         public GridViewBind(DataGridView grid, IConfig config, IBindToExcel bindToExcel, int bizSceneId) : this(grid, config, bindToExcel, bizSceneId, null) { }
 
+        /// <summary>
+        /// The columns come from T's attributes; the callers give no column manager.
+        /// </summary>
         public GridViewBind(DataGridView grid, IConfig config, IBindToExcel bindToExcel, int bizSceneId, IGridBindColumnMng columnMng)
         {
             Grid = grid;
@@ -105,11 +108,8 @@ namespace TorsaRen.Framework.GridBind.WinForm
 
         private static List<DataGridViewColumn> CreateColumns(int bizSceneId)
         {
-            List<PropertyInfo> props = new List<PropertyInfo>(typeof(T).GetProperties());
-            if (typeof(T).IsInterface)
-                foreach (Type parent in typeof(T).GetInterfaces()) props.AddRange(parent.GetProperties());
             List<KeyValuePair<PropertyInfo, GridBindColumnAttribute>> found = new List<KeyValuePair<PropertyInfo, GridBindColumnAttribute>>();
-            foreach (PropertyInfo prop in props)
+            foreach (PropertyInfo prop in typeof(T).GetProperties())
             {
                 GridBindColumnAttribute attr = (GridBindColumnAttribute)Attribute.GetCustomAttribute(prop, typeof(GridBindColumnAttribute), true);
                 GridBindBizSceneAttribute scene = attr as GridBindBizSceneAttribute;
