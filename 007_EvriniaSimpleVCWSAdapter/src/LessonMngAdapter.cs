@@ -1,0 +1,9 @@
+namespace Evrinia.SimpleVC.WSAdapter
+{
+    public class LessonMngAdapter
+    {
+        internal LessonMngAdapter(WSAdapterImpl thisModule)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evrinia.SimpleVC.WSAdapter
+{
+    public class RuleGroupMngAdapter
+    {
+        internal RuleGroupMngAdapter(WSAdapterImpl thisModule)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evrinia.SimpleVC.WSAdapter
+{
+    public class ScheduleExecAdapter
+    {
+        internal ScheduleExecAdapter(WSAdapterImpl thisModule)
+        {
+        }
+    }
+}
