@@ -45,6 +45,7 @@ namespace Evrinia.SimpleVC.WSAdapter
             this.ConfigProvider = this.ConfigAndWhereRemAdapter;
             this.WhereRemProvider = this.ConfigAndWhereRemAdapter;
             this.SlnPublish = new SimpleVC4SlnPublishAdapter(this);
+            this.ScheduleExec = new ScheduleExecAdapter(this);
         }
 
         internal ConfigAndWhereRemAdapter ConfigAndWhereRemAdapter { get; private set; }

@@ -66,19 +66,27 @@ namespace SimpleVC.Tests
         }
 
         [Fact]
-        public void ACloneCarriesTheBaseDataUnderNewIdsAndItsNameMustBeNew()
+        public void ACloneCarriesTheDataUnderNewIdsWithThePassedActsAndItsNameMustBeNew()
         {
             using (var s = new ServerSession())
             {
                 var sln = s.NewSolution("方案一");
                 var grade = s.Client.BaseData.GradeMng.Add(new EnVCGrade { SolutionId = sln.AutoId, Name = "初一" }).Key;
                 s.Client.BaseData.SquadMng.Add(new EnVCSquad { SolutionId = sln.AutoId, GradeId = grade.AutoId, Name = "初一(1)班" });
+                var course = s.Client.BaseData.CourseMng.Add(new EnVCCourse { SolutionId = sln.AutoId, Name = "数学" }).Key;
+                var gl = new EnVCGradeLesson { GradeId = grade.AutoId, CourseId = course.AutoId, LessonActCount = 1 };
+                s.Client.LessonMng.SetGradeLesson(sln.AutoId, new[] { gl }, false);
+                var act = s.Packet(sln).LessonActs.Single();
+                act.TimeValue = 112;
+                act.IsInSchedule = true;
 
-                var copy = s.Client.SolutionMng.CloneSolution(sln, "方案二", new List<EnVCLessonAct>()).Key;
+                var copy = s.Client.SolutionMng.CloneSolution(sln, "方案二", new List<EnVCLessonAct> { act }).Key;
                 var p = s.Packet(copy);
                 Assert.NotEqual(grade.AutoId, p.Grades.Single().AutoId);
                 Assert.Equal(p.Grades.Single().AutoId, p.Squads.Single().GradeId);
-                Assert.Equal(copy.AutoId, p.Squads.Single().SolutionId);
+                Assert.Equal(p.SquadLessons.Single().AutoId, p.LessonActs.Single().SquadLessonId);
+                Assert.True(p.LessonActs.Single().IsInSchedule && p.LessonActs.Single().TimeValue == 112);
+                Assert.Equal(0, s.Packet(sln).LessonActs.Single().TimeValue);
                 Assert.Single(s.Client.SolutionMng.QuerySolution(new WhereList { new WhereNodeString("Name", "方案二") }));
                 Assert.Null(s.Client.SolutionMng.CloneSolution(sln, "方案二", null).Key);
             }

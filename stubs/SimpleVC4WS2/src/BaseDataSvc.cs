@@ -14,6 +14,13 @@ namespace SimpleVC4WS2
     {
         protected abstract List<T> Rows(DataContainerSln d);
 
+        /// <summary>
+        /// Called after a row is added or modified.
+        /// </summary>
+        protected virtual void OnSaved(DataContainerSln d, T value)
+        {
+        }
+
         private static string Name(T row)
         {
             return (string)typeof(T).GetProperty("Name").GetValue(row, null);
@@ -34,6 +41,7 @@ namespace SimpleVC4WS2
             if (error != null) return new KeyText<T>(null, error);
             typeof(T).GetProperty("AutoId").SetValue(value, NewId(), null);
             Rows(d).Add(value);
+            OnSaved(d, value);
             return new KeyText<T>(value);
         }
 
@@ -45,6 +53,7 @@ namespace SimpleVC4WS2
             string error = Check(d, value);
             if (error != null) return Result(error);
             Rows(d)[i] = value;
+            OnSaved(d, value);
             return Result(null);
         }
 
@@ -69,6 +78,15 @@ namespace SimpleVC4WS2
     public class SquadMngSvc : BaseDataSvc<EnVCSquad>
     {
         protected override List<EnVCSquad> Rows(DataContainerSln d) { return d.Squads; }
+
+        /// <summary>
+        /// The class gets the lessons and acts of its grade's grade lessons, and loses those of another grade.
+        /// </summary>
+        protected override void OnSaved(DataContainerSln d, EnVCSquad value)
+        {
+            SlnData.RemoveLessons(d, x => x.Squad1Id == value.AutoId && d.GradeLessons.Exists(g => g.AutoId == x.GradeLessonId && g.GradeId != value.GradeId));
+            foreach (EnVCGradeLesson gl in d.GradeLessons.FindAll(x => x.GradeId == value.GradeId)) SlnData.SyncGradeLesson(d, gl, NewId);
+        }
     }
 
     public class CourseMngSvc : BaseDataSvc<EnVCCourse>

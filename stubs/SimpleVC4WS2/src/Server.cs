@@ -10,6 +10,8 @@ using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
 using Evrinia.K12EM.Model;
+using Evrinia.SimpleVC.Model;
+using TorsaRen.Extend;
 
 namespace SimpleVC4WS2
 {
@@ -29,6 +31,9 @@ namespace SimpleVC4WS2
         /// </summary>
         private static readonly List<string> OpenMethods = new List<string> { "GetServiceInfo", "Login", "Logout", "UserRegister", "GetSolutionDataStream_Publish" };
 
+        /// <summary>
+        /// Shared by the servers of a process (tests run several at once).
+        /// </summary>
         private static readonly Dictionary<string, XmlSerializer> serializers = new Dictionary<string, XmlSerializer>();
 
         private readonly string dataFile;
@@ -40,6 +45,11 @@ namespace SimpleVC4WS2
         /// Session id to the user's AutoId.
         /// </summary>
         internal readonly Dictionary<string, long> Sessions = new Dictionary<string, long>();
+
+        /// <summary>
+        /// Preview key to the solution's AutoId.
+        /// </summary>
+        internal readonly Dictionary<string, long> TempKeys = new Dictionary<string, long>();
 
         internal ServerData Data;
 
@@ -105,6 +115,11 @@ namespace SimpleVC4WS2
         private void Handle(HttpListenerContext context)
         {
             string name = context.Request.Url.AbsolutePath.Substring(BasePath.Length);
+            if (name == "WebPublish.aspx")
+            {
+                WebPublish(context);
+                return;
+            }
             Type type = name.EndsWith(".asmx") ? Type.GetType(GetType().Namespace + "." + name.Substring(0, name.Length - 5)) : null;
             if (type == null || !type.IsSubclassOf(typeof(SvcBase)))
             {
@@ -133,6 +148,24 @@ namespace SimpleVC4WS2
             writer.Flush();
             context.Response.ContentType = "text/xml; charset=utf-8";
             context.Response.OutputStream.Write(output.GetBuffer(), 0, (int)output.Length);
+        }
+
+        /// <summary>
+        /// The published data of a solution as XML, for solutionId with publishKey or tempKey in the query.
+        /// </summary>
+        private void WebPublish(HttpListenerContext context)
+        {
+            long solutionId;
+            long.TryParse(context.Request.QueryString["solutionId"], out solutionId);
+            var data = new SimpleVC4SlnPublishSvc { Server = this }.GetPublishData(solutionId, context.Request.QueryString["publishKey"], context.Request.QueryString["tempKey"]);
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            if (data.Value == null) context.Response.StatusCode = 403;
+            XmlWriter writer = XmlWriter.Create(context.Response.OutputStream, new XmlWriterSettings { Encoding = new UTF8Encoding(false) });
+            if (data.Value != null)
+                Serializer(typeof(DataContainerSln_Publish), "DataContainerSln_Publish").Serialize(writer, data.Value);
+            else
+                writer.WriteElementString("Refused", data.Key.GetDescription());
+            writer.Flush();
         }
 
         /// <summary>
@@ -168,6 +201,8 @@ namespace SimpleVC4WS2
                 XmlElement element = call[ps[i].Name, Ns];
                 if (element != null)
                     args[i] = Serializer(ps[i].ParameterType, ps[i].Name).Deserialize(new XmlNodeReader(element));
+                else if (ps[i].ParameterType.IsArray)
+                    args[i] = Array.CreateInstance(ps[i].ParameterType.GetElementType(), 0);
                 else if (ps[i].ParameterType.IsValueType)
                     args[i] = Activator.CreateInstance(ps[i].ParameterType);
             }
@@ -186,8 +221,9 @@ namespace SimpleVC4WS2
         {
             string key = type.FullName + "|" + elementName;
             XmlSerializer serializer;
-            if (!serializers.TryGetValue(key, out serializer))
-                serializers[key] = serializer = new XmlSerializer(type, null, new Type[0], new XmlRootAttribute(elementName) { Namespace = Ns }, Ns);
+            lock (serializers)
+                if (!serializers.TryGetValue(key, out serializer))
+                    serializers[key] = serializer = new XmlSerializer(type, null, new Type[0], new XmlRootAttribute(elementName) { Namespace = Ns }, Ns);
             return serializer;
         }
 

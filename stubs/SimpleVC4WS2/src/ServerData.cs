@@ -46,7 +46,8 @@ namespace SimpleVC4WS2
     }
 
     /// <summary>
-    /// Removing a row with what refers to it, and copying a solution under new ids.
+    /// Removing a row with what refers to it, keeping the lessons' acts in step with the lessons, and
+    /// copying a solution under new ids.
     /// </summary>
     internal static class SlnData
     {
@@ -132,6 +133,75 @@ namespace SimpleVC4WS2
                 }
                 for (int i = 0; i < slots.Count; i++) slots[i].SetValue(lesson, i < ids.Count ? ids[i] : 0L, null);
             }
+        }
+
+        /// <summary>
+        /// Why the counts can't be a lesson's (periods a week, double acts among them), or null.
+        /// </summary>
+        public static string CheckCounts(int lessonActCount, int dblLessonActCount)
+        {
+            return dblLessonActCount < 0 || lessonActCount < 2 * dblLessonActCount ? "课时数错误" : null;
+        }
+
+        /// <summary>
+        /// Gives the lesson DblLessonActCount double acts and LessonActCount - 2 * DblLessonActCount
+        /// single ones: missing acts are added unplaced, surplus ones removed, the least placed first.
+        /// </summary>
+        public static void SyncActs(DataContainerSln d, EnVCSquadLesson lesson, Func<long> newId)
+        {
+            foreach (bool dbl in new[] { true, false })
+            {
+                int count = dbl ? lesson.DblLessonActCount : lesson.LessonActCount - 2 * lesson.DblLessonActCount;
+                List<EnVCLessonAct> acts = d.LessonActs.FindAll(x => x.SquadLessonId == lesson.AutoId && x.IsDblLessonAct == dbl);
+                acts.Sort((a, b) => Placed(a).CompareTo(Placed(b)));
+                for (int i = 0; i < acts.Count - count; i++) d.LessonActs.Remove(acts[i]);
+                for (int i = acts.Count; i < count; i++)
+                    d.LessonActs.Add(new EnVCLessonAct { AutoId = newId(), SolutionId = lesson.SolutionId, SquadLessonId = lesson.AutoId, IsDblLessonAct = dbl });
+            }
+        }
+
+        private static int Placed(EnVCLessonAct act)
+        {
+            return (act.IsFixed ? 4 : 0) + (act.IsLocked ? 2 : 0) + (act.IsInSchedule ? 1 : 0);
+        }
+
+        /// <summary>
+        /// Gives every class of the grade its lesson of the grade lesson, with its acts, and fixes
+        /// them at the grade's fixed times when there are any.
+        /// </summary>
+        public static void SyncGradeLesson(DataContainerSln d, EnVCGradeLesson gl, Func<long> newId)
+        {
+            List<EnVCGradeFixedLsnAct> fixedActs = d.GradeFixedLsnActs.FindAll(x => x.GradeLessonId == gl.AutoId);
+            foreach (EnVCSquad squad in d.Squads.FindAll(x => x.GradeId == gl.GradeId))
+            {
+                EnVCSquadLesson lesson = d.SquadLessons.Find(x => x.GradeLessonId == gl.AutoId && x.Squad1Id == squad.AutoId);
+                if (lesson == null)
+                    d.SquadLessons.Add(lesson = new EnVCSquadLesson { AutoId = newId(), SolutionId = gl.SolutionId, GradeLessonId = gl.AutoId, Squad1Id = squad.AutoId });
+                lesson.CourseId = gl.CourseId;
+                lesson.LessonActCount = gl.LessonActCount;
+                lesson.DblLessonActCount = gl.DblLessonActCount;
+                SyncActs(d, lesson, newId);
+                if (fixedActs.Exists(x => x.TimeValue > 0)) ApplyFixed(d, lesson.AutoId, fixedActs);
+            }
+        }
+
+        /// <summary>
+        /// Fixes an act of the lesson (double or single as the fixed act) at each placed fixed act's
+        /// time, in schedule; the lesson's other acts lose IsFixed.
+        /// </summary>
+        public static void ApplyFixed(DataContainerSln d, long squadLessonId, IList<EnVCGradeFixedLsnAct> fixedActs)
+        {
+            List<EnVCLessonAct> free = d.LessonActs.FindAll(x => x.SquadLessonId == squadLessonId);
+            foreach (EnVCGradeFixedLsnAct f in fixedActs)
+            {
+                if (f.TimeValue <= 0) continue;
+                EnVCLessonAct act = free.Find(x => x.IsDblLessonAct == f.IsDblLessonAct && x.TimeValue == f.TimeValue) ?? free.Find(x => x.IsDblLessonAct == f.IsDblLessonAct);
+                if (act == null) continue;
+                act.TimeValue = f.TimeValue;
+                act.IsFixed = act.IsInSchedule = true;
+                free.Remove(act);
+            }
+            free.ForEach(x => x.IsFixed = false);
         }
 
         /// <summary>

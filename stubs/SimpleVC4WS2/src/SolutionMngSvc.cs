@@ -39,7 +39,7 @@ namespace SimpleVC4WS2
             Dictionary<long, long> map = new Dictionary<long, long>();
             DataContainerSln c = SlnData.Copy(GetSln(value.AutoId), NewId, map);
             c.Solution.Name = newName;
-            foreach (EnVCLessonAct act in transientActs ?? new EnVCLessonAct[0])
+            foreach (EnVCLessonAct act in transientActs)
             {
                 long id;
                 EnVCLessonAct copy = map.TryGetValue(act.AutoId, out id) ? c.LessonActs.Find(x => x.AutoId == id) : null;
