@@ -67,7 +67,7 @@ namespace Evrinia.SimpleVC.Drawing
 
         private void RuleGrid_Load(object sender, EventArgs e)
         {
-            if (DesignMode || ExComponentModel.DesignMode) return;
+            if (DesignMode || ExComponentModel.DesignMode || Grid != null) return;
             // Load needs these three set first: the grid is built from Solution and ScheduleCfg,
             // and each cell takes ColorCfg.
             if (Solution == null || ColorCfg == null || ScheduleCfg == null) throw new Exception(this.GetType().Name +
@@ -83,6 +83,7 @@ namespace Evrinia.SimpleVC.Drawing
                 cell.MouseDown += new MouseEventHandler(cell_MouseMove);
             }
 
+            NowRule = _NowRule;
             // Resize events before this point returned early with no grid, so lay it out now.
             RuleGrid_Resize(null, null);
         }
@@ -105,6 +106,7 @@ namespace Evrinia.SimpleVC.Drawing
         {
             get
             {
+                if (Grid == null) RuleGrid_Load(this, null);
                 List<VcTimeValue<AbsRule>> cells = new List<VcTimeValue<AbsRule>>();
                 foreach ( RuleValueEditCell cell in Grid.EachCell())
                 {
@@ -119,6 +121,7 @@ namespace Evrinia.SimpleVC.Drawing
             }
             set
             {
+                if (Grid == null) RuleGrid_Load(this, null);
                 // Every cell is reset first, so slots missing from the list end up empty, and null
                 // clears the whole grid.
                 foreach (RuleValueEditCell cell in Grid.EachCell())
@@ -168,6 +171,7 @@ namespace Evrinia.SimpleVC.Drawing
 
         public void Clear()
         {
+            if (Grid == null) RuleGrid_Load(this, null);
             foreach (RuleValueEditCell cell in Grid.EachCell())
                 cell.Value = 0;
         }

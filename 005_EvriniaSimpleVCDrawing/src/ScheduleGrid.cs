@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Evrinia.SimpleVC.Model;
 using TorsaRen.Extend;
 using TorsaRen;
@@ -103,7 +104,7 @@ namespace Evrinia.SimpleVC.Drawing
             // In this mode day and day+7 go to neighbouring slots (day*2+1 and day*2+2), so each
             // weekday's two alternating weeks sit side by side. In the other mode, slots follow
             // day order directly.
-            if (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周)
+            if (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks)
                 for (int day = 0; day < 7; day++)
                 {
                     if (solution.ActiveDayArr[day])
@@ -302,9 +303,9 @@ namespace Evrinia.SimpleVC.Drawing
                     // are 2 pixels narrower. Week-one items then span [col+2, col+w] and week-two
                     // items span [col, col+w-2].
                     x.Border.Left = rect.Left + width * x.Clm
-                        + (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 && x.Day < 7 ? 2 : 0);
+                        + (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks && x.Day < 7 ? 2 : 0);
                     x.Border.Top = rect.Top + height * x.Row;
-                    x.Border.Width = width - (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 ? 2 : 0);
+                    x.Border.Width = width - (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks ? 2 : 0);
                     x.Border.Height = height * x.Hgh;
                 }
 
@@ -325,12 +326,12 @@ namespace Evrinia.SimpleVC.Drawing
             {
                 // Each cell takes its column from the day header with the same Day. A cell needs a
                 // header built for its day.
-                BorderCellDirect x = DayOfWeekBorder.First(a => a != null && a.Day == time.Day);
-                this[time].Left = rect.Left + width * x.Clm + (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 && x.Day < 7 ? 2 : 0);
+                BorderCellDirect x = DayOfWeekBorder.Skip(1).First(a => a != null && a.Day == time.Day);
+                this[time].Left = rect.Left + width * x.Clm + (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks && x.Day < 7 ? 2 : 0);
                 // A period's row and height come from its header in SectionBorder, indexed by part
                 // of day and order within it.
                 this[time].Top = rect.Top + height * SectionBorder[(int)time.Section, time.SectionsOrder].Row;
-                this[time].Width = width - (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 ? 2 : 0);
+                this[time].Width = width - (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks ? 2 : 0);
                 this[time].Height = height * SectionBorder[(int)time.Section, time.SectionsOrder].Hgh;
             }
 
@@ -354,9 +355,9 @@ namespace Evrinia.SimpleVC.Drawing
                     x.Border.Left = rect.Left;
                     // Here the day header's column index drives the vertical position.
                     x.Border.Top = rect.Top + height * x.Clm
-                        + (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 && x.Day < 7 ? 2 : 0);
+                        + (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks && x.Day < 7 ? 2 : 0);
                     x.Border.Width = width * x.Hgh;
-                    x.Border.Height = height - (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 ? 2 : 0);
+                    x.Border.Height = height - (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks ? 2 : 0);
                 }
 
             for (int i = SectionBorder.GetLowerBound(0); i <= SectionBorder.GetUpperBound(0); i++)
@@ -376,11 +377,11 @@ namespace Evrinia.SimpleVC.Drawing
 
             foreach (VcTime time in solution.EachTime())
             {
-                BorderCellDirect x = DayOfWeekBorder.First(a => a != null && a.Day == time.Day);
+                BorderCellDirect x = DayOfWeekBorder.Skip(1).First(a => a != null && a.Day == time.Day);
                 this[time].Left = rect.Left + width * SectionBorder[(int)time.Section, time.SectionsOrder].Row;
-                this[time].Top = rect.Top + height * x.Clm + (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 && x.Day < 7 ? 2 : 0);
+                this[time].Top = rect.Top + height * x.Clm + (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks && x.Day < 7 ? 2 : 0);
                 this[time].Width = width * SectionBorder[(int)time.Section, time.SectionsOrder].Hgh;
-                this[time].Height = height - (solution.Value.RecycleMode == VcTimeRecycleMode.单双周周 ? 2 : 0);
+                this[time].Height = height - (solution.Value.RecycleMode == VcTimeRecycleMode.SDWeeks ? 2 : 0);
             }
 
         }

@@ -1,7 +1,6 @@
 using Evrinia.SimpleVC.Model;
 using TorsaRen.Framework.GridBind;
 using TorsaRen.Extend;
-using TorsaRen.Pub;
 
 namespace Evrinia.SimpleVC.Drawing
 {
@@ -26,7 +25,7 @@ namespace Evrinia.SimpleVC.Drawing
             // stays in its own position. For example, a double lesson shared by two squads gives
             // "连  合".
             IsExceptionTxt = (this.Value.IsDblLessonAct ? "连" : "  ")
-                + (lsnAct.SquadLesson.LessonKind == LessonKind.辅助课 ? "辅" : "  ")
+                + (lsnAct.SquadLesson.LessonKind == LessonKind.SelfStudy ? "辅" : "  ")
                 + (lsnAct.SquadLesson.SquadCount > 1 ? "合" : "  ");
             // The time cell is left null when the activity is not in the schedule or its TimeValue
             // is 0. Either case means no time slot is shown.

@@ -3,7 +3,7 @@ using TorsaRen.Framework.GridBind.WinForm;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Evrinia.SimpleVC.Drawing.DrawComm;
+using static Evrinia.SimpleVC.Drawing.DrawComm;
 using Evrinia.SimpleVC.Model;
 using TorsaRen.Extend;
 using TorsaRen.RuleValueSetting;
