@@ -7,7 +7,6 @@ using TorsaRen.ExcelImportExport;
 using TorsaRen.Framework.Config;
 using TorsaRen.Extend;
 using TorsaRen.Framework.Criterion;
-using TorsaRen.Framework.FactoryMeth;
 
 using Evrinia.K12EM.UICommon;
 using Evrinia.K12EM.Model;

@@ -133,6 +133,11 @@ namespace Evrinia.SimpleVC.Model
         KeyText<bool> AppointLessonTeacher(IList<EnVCSquadLesson> values);
         KeyText<bool> AppointLessonClassroom(IList<EnVCSquadLesson> values);
 
+        /// <summary>
+        /// Saves the time and state of the acts.
+        /// </summary>
+        KeyText<bool> ModifyLessonActStateAndTime(IList<EnVCLessonAct> values);
+
         IList<VcSquadHeadTch> ListHeadTch();
         KeyText<bool> SetHeadTch(IList<VcSquadHeadTch> values);
         EnVCTeacher GetHeadTch(EnVCSquad squad);
@@ -255,10 +260,13 @@ namespace Evrinia.SimpleVC.Model
         IList<EnVCLessonActEgn> GetModifiedActs();
 
         /// <summary>
-        /// All acts of the entity, placed or not; null when the entity has none.
+        /// All acts of the class, teacher, course or classroom, placed or not.
         /// </summary>
         IList<EnVCLessonActEgn> GetEntitySchedule(ISlnEntity entity);
 
+        /// <summary>
+        /// The placed acts, locked or not, that the lock manager works on.
+        /// </summary>
         IList<EnVCLessonActEgn> GetLockedActs();
 
         KeyText<bool> LockActs(IList<EnVCLessonActEgn> acts);
@@ -269,5 +277,20 @@ namespace Evrinia.SimpleVC.Model
         /// Places the class's pending acts, then calls notify.
         /// </summary>
         void ScheduleFailActs(EnVCSquad squad, VoidEvent notify);
+
+        /// <summary>
+        /// Schedules the solution's acts by kind; Key is true when none is left failed.
+        /// </summary>
+        KeyText<bool> Schedule(ScheduleKind kind);
+
+        KeyText<bool> MoveAct(EnVCLessonActEgn act, VcTime time);
+
+        KeyText<bool> ExchangeActs(EnVCLessonActEgn act1, EnVCLessonActEgn act2);
+
+        KeyText<bool> RemoveActFromSchedule(EnVCLessonActEgn act);
+
+        IList<VcLsnActRuleSourceItem> GetActRuleSources(EnVCLessonActEgn act, VcTime time);
+
+        IList<VcLsnActClashSourceItem> GetActClashSources(EnVCLessonActEgn act, VcTime time);
     }
 }

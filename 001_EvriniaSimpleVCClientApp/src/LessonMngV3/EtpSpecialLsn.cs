@@ -2,9 +2,6 @@ using TorsaRen.Framework;
 using TorsaRen.ExcelImportExport;
 using TorsaRen.Framework.GridBind;
 using Evrinia.SimpleVC.Model;
-using Evrinia.K12EM.Model.Enum.Educational.TimeTable.Constrain;
-using Evrinia.SimpleVC.ClientApp.Common.NameComponent;
-using Evrinia.SimpleVC.ClientApp.Common;
 
 namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
 {

@@ -11,7 +11,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
     /// </summary>
     public class ViewFailLsnAct: ViewSquadLessonAct
     {
-        private Evrinia.SimpleVC.Model.FailedCause lt;
+        private FailedCause lt;
         public ViewFailLsnAct(IDataProviderBaseData baseDataCnt, EnVCLessonActEgn lsnAct)
             : base(baseDataCnt, lsnAct)
         {
@@ -33,7 +33,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
         /// <summary>
         /// 原因。
         /// </summary>
-        public Evrinia.SimpleVC.Model.FailedCause FailedCause
+        public FailedCause FailedCause
         {
             get { return this.lt; }
             set { this.lt = value; }
