@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using Evrinia.K12EM.Model;
+using TorsaRen.Framework.Config;
 
 namespace Evrinia.K12EM.UICommon
 {
@@ -7,6 +10,22 @@ namespace Evrinia.K12EM.UICommon
     /// </summary>
     public static class EMClientApp
     {
+        private static IConfig clientConfig;
+
         public static EnClientAppInfo ClientAppInfo { get; } = new EnClientAppInfo();
+
+        /// <summary>
+        /// The client's own settings (window places, choices in dialogs), kept on this machine.
+        /// </summary>
+        public static IConfig ClientConfig
+        {
+            get
+            {
+                if (clientConfig == null)
+                    clientConfig = new LocalConfig(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+                        "Evrinia", (ClientAppInfo.ProductId ?? "K12EM") + ".client.xml"));
+                return clientConfig;
+            }
+        }
     }
 }
