@@ -5,6 +5,7 @@ using TorsaRen.Extend;
 using Evrinia.K12EM.Model;
 using Evrinia.SimpleVC.Drawing;
 using Evrinia.SimpleVC.Model;
+using Evrinia.SimpleVC.ClientBizLogic;
 
 namespace Evrinia.SimpleVC.ClientApp
 {
@@ -28,14 +29,11 @@ namespace Evrinia.SimpleVC.ClientApp
                         //方案设计之新建方案
                         if (WinFmApp.BizLogic.ScheduleDesign.VcEngine != null && WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified)
                         {
-                            // A Yes/No/Cancel prompt is compared against OK here, not Yes. Only OK
-                            // saves and only Cancel aborts, so any other result falls through and
-                            // the plan is replaced without saving. The mapping of OK depends on
-                            // ExUI.ConfirmYesNoCancel.
+                            // Yes saves, Cancel aborts, No replaces the plan without saving.
                             DialogResult a2 = ExUI.ConfirmYesNoCancel(
                                 "方案 " + WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + " 的课表已经改变，是否保存？"
                             );
-                            if (a2 == DialogResult.OK)
+                            if (a2 == DialogResult.Yes)
                                 WinFmApp.BizLogic.ScheduleDesign.VcEngine.Save();
                             else if (a2 == DialogResult.Cancel)
                                 return;
@@ -79,7 +77,7 @@ namespace Evrinia.SimpleVC.ClientApp
                                     DialogResult a = ExUI.ConfirmYesNoCancel(
                                         "方案 " + WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + " 的课表已经改变，是否保存？"
                                     );
-                                    if (a == DialogResult.OK)
+                                    if (a == DialogResult.Yes)
                                         WinFmApp.BizLogic.ScheduleDesign.VcEngine.Save();
                                     else if (a == DialogResult.Cancel)
                                         return;

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using Evrinia.K12EM.UICommon;
 using Evrinia.SimpleVC.ClientApp.BaseDataMng;
-using Evrinia.SimpleVC.ClientApp.ScheduleDesign;
-using Evrinia.SimpleVC.ClientApp.TableFieldExp;
 using Evrinia.SimpleVC.ClientBizLogic;
 using Evrinia.SimpleVC.Drawing;
 using Evrinia.SimpleVC.Model;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorsaRen.Extend;
-using TorsaRen.Pub;
+using Evrinia.SimpleVC.ClientBizLogic;
 using Evrinia.K12EM.UICommon;
 using Evrinia.K12EM.Model;
 using TorsaRen.ExcelImportExportImpl_Aspose;
@@ -267,7 +267,7 @@ namespace Evrinia.SimpleVC.ClientApp
                 DialogResult dr = ExUI.ConfirmYesNoCancel("课表被修改，是否保存？");
                 if (dr == DialogResult.Yes)
                 {
-                    if (ScheduleFmComm.SaveSolution() == true) base.WndProc(ref m);
+                    if (ScheduleFmComm.SaveSolution(null) == true) base.WndProc(ref m);
                 }
                 else if (dr == DialogResult.No)
                 {
@@ -605,7 +605,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void SaveMMItem_Click(object sender, EventArgs e)
         {
-            ScheduleFmComm.SaveSolution();
+            ScheduleFmComm.SaveSolution(null);
         }
 
         private void ExpandAllTs_Click(object sender, EventArgs e)

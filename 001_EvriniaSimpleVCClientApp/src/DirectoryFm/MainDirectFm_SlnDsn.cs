@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TorsaRen;
 using TorsaRen.Extend;
-using TorsaRen.WinFm;
 using Evrinia.SimpleVC;
 using Evrinia.SimpleVC.Model;
 using Evrinia.SimpleVC.ClientApp;
@@ -55,7 +54,7 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             {
                 // The failure count is read only after the dialog returns OK. A cancelled run
                 // shows no message.
-                int failActCount = this.WinFmApp.BizLogic.ScheduleDesign.VcEngine.GetFailedActList().FailedActCount;
+                int failActCount = WinFmApp.BizLogic.ScheduleDesign.VcEngine.GetFailedActList().FailedActCount;
                 if (failActCount > 0)//如果当前课表还存在错误，则进行提示
                     ExUI.ShowErrInfo("当前课表尚存在违反规则与冲突的课节 " + failActCount);
                 else
@@ -68,12 +67,12 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             new Evrinia.SimpleVC.ClientApp.RuleMng.CourseRuleFm().ShowDialog();
             // Runs whenever the rule dialog closes, whatever its result, so client modules always
             // pick up rule edits.
-            this.WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
+            WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
         }
 
         private void SchedulePublishPb_Click(object sender, EventArgs e)
         {
-            string url = this.WinFmApp.BizLogic.ScheduleDesign.BuileWebPublishTempKey(this.WinFmApp.BizLogic.ScheduleDesign.NowSolution.AutoId);
+            string url = WinFmApp.BizLogic.ScheduleDesign.BuileWebPublishTempKey(WinFmApp.BizLogic.ScheduleDesign.NowSolution.AutoId);
             // A null or empty link means the preview key could not be built, so nothing is opened.
             if (string.IsNullOrEmpty(url))
             {                
@@ -83,7 +82,7 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             {
                 // The preview shows the saved timetable. Unsaved edits only trigger a warning, and
                 // the page still opens.
-                if (this.WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified)
+                if (WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified)
                     ExUI.ShowInfo("课表的改动只有在保存后才会在网页上体现");
                 System.Diagnostics.Process.Start(url);
             }
@@ -112,7 +111,7 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             {
                 // Outside display mode this panel closes on start and returns, so the button
                 // states below are never set.
-                if (this.WinFmApp.BizLogic.Mode != ClientBizLogicMode.SolutionDesign)//非显示模式，关闭窗体
+                if (WinFmApp.BizLogic.Mode != ClientBizLogicMode.SolutionDesign)//非显示模式，关闭窗体
                 {
                     this.Close();
                     return;
@@ -123,14 +122,14 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
                 // The workflow and advanced buttons depend on an open solution. They are
                 // recomputed on both ModeChanged and SolutionChanged, so opening or closing a plan updates
                 // them.
-                this.DataImportPb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
-                this.CourseRulePb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
-                this.AutoSchedulePb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
-                this.SchedulePublishPb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
-                this.BaseDataMngPb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
-                this.LessonMngPb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
-                this.RuleMngPb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
-                this.ExportPb.Enabled = this.WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.DataImportPb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.CourseRulePb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.AutoSchedulePb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.SchedulePublishPb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.BaseDataMngPb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.LessonMngPb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.RuleMngPb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                this.ExportPb.Enabled = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
             }
         }
 
