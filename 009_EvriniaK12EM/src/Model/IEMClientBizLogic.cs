@@ -18,5 +18,17 @@ namespace Evrinia.K12EM.Model
         KeyText<bool> ReLogin();
 
         void Logout();
+
+        /// <summary>
+        /// The logged-in user, null before login.
+        /// </summary>
+        EnEMUser LoginUser { get; }
+
+        KeyText<bool> AddUserInfoModifyRequest(EnEMUserInfoModifyRequest value);
+
+        /// <summary>
+        /// Changes the logged-in user's password; the server refuses a wrong old one.
+        /// </summary>
+        KeyText<bool> ModifyUserPassword(string oldValue, string newValue);
     }
 }

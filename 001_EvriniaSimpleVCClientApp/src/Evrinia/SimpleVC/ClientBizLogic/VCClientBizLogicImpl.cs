@@ -73,6 +73,18 @@ namespace Evrinia.SimpleVC.ClientBizLogic
             Adapter.Logout();
         }
 
+        public EnEMUser LoginUser { get { return LoginInfo == null ? null : LoginInfo.User; } }
+
+        public KeyText<bool> AddUserInfoModifyRequest(EnEMUserInfoModifyRequest value)
+        {
+            return Adapter.UserMng.AddUserInfoModifyRequest(value);
+        }
+
+        public KeyText<bool> ModifyUserPassword(string oldValue, string newValue)
+        {
+            return Adapter.UserMng.ModifyUserPassword(LoginUser, oldValue, newValue);
+        }
+
         private string UserId { get { return LoginInfo.User.AutoId.ToString(); } }
 
         public IConfig GetUserConfig()
