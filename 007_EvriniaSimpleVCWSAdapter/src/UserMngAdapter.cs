@@ -66,7 +66,10 @@ namespace Evrinia.SimpleVC.WSAdapter
             // Only the old and new passwords are sent; the user argument is not passed, so the
             // service decides whose password changes.
             var v = GetSvc().ModifyUserPassword(oldValue, newValue);
-            return LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(v);
+            var result = LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(v);
+            // A reconnect (ReLogin) must log in with the new password.
+            if (result.Key) ThisModule.NowPassword = newValue;
+            return result;
         }
 
         public KeyText<System.Collections.Generic.IList<ViewEMUser>> QueryUser(TorsaRen.Framework.Criterion.WhereList where)
