@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorsaRen;
 using TorsaRen.Extend;
-using TorsaRen.Extend.Editor;
 using Evrinia.SimpleVC.Drawing;
 using Evrinia.SimpleVC.Model;
 

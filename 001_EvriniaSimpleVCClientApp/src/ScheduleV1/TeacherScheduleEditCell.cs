@@ -211,7 +211,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
             this.Font = new Font(
                 this.Font.FontFamily,
                 DrawComm.SuitFontSize(((double)this.Height),
-                    ViewEntityBuilder.GetTextLineNum(typeof(EnVCSquad), StyleMng.UICfg)),
+                    ViewEntityBuilder.GetTextLineNum(typeof(EnVCTeacher), StyleMng.UICfg)),
                 System.Drawing.FontStyle.Bold);
         }
 
