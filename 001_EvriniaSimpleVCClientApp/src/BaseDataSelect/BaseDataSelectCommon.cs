@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using TorsaRen;
 using TorsaRen.Extend.ControlEx;
-using TorsaRen.Framework.Model;
 using TorsaRen.Extend;
 using TorsaRen.Framework.GridBind.WinForm;
 using TorsaRen.Framework.Criterion;
-using TorsaRen.Framework.DynamicSql;
 using Evrinia.K12EM.UICommon;
 using Evrinia.SimpleVC.Model;
 
@@ -58,7 +56,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// Returns null on cancel, so callers must tell null (cancelled) from an empty list
         /// (confirmed with nothing chosen). maxCount goes straight to the dialog unchecked.
         /// </summary>
-        public static IList<EnVCClassroom> SelectClassroomes(string title, IList<EnVCClassroom> oldValues, int maxCount)
+        public static IList<EnVCClassroom> SelectClassroomes(string title, IList<EnVCClassroom> oldValues, int maxCount = 0)
         {
             ClassroomMultiSltFm fm = new ClassroomMultiSltFm();
             fm.MaxCount = maxCount;
@@ -92,7 +90,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// includeHeadTch is passed to the dialog unchanged before it opens; the same
         /// null-on-cancel rule applies.
         /// </summary>
-        public static IList<EnVCCourse> SelectCourses(string title, IList<EnVCCourse> oldValues, bool includeHeadTch, int maxCount)
+        public static IList<EnVCCourse> SelectCourses(string title, IList<EnVCCourse> oldValues, bool includeHeadTch, int maxCount = 0)
         {
             CourseMultiSltFm fm = new CourseMultiSltFm();
             fm.IncludeHeadTch = includeHeadTch;
@@ -153,7 +151,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
             return new KeyValue<bool, EnVCSquad>(false);
         }
 
-        public static IList<EnVCSquad> SelectSquads(string title, IList<EnVCSquad> oldValues, int maxCount)
+        public static IList<EnVCSquad> SelectSquads(string title, IList<EnVCSquad> oldValues, int maxCount = 0)
         {
             SquadMultiSltFm fm = new SquadMultiSltFm();
             fm.MaxCount = maxCount;
@@ -188,7 +186,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
             return new KeyValue<bool, EnVCTeacher>(false);
         }
 
-        public static IList<EnVCTeacher> SelectTeaches(string title, EnVCCourse mainCourse, IList<EnVCTeacher> oldValues, int maxCount)
+        public static IList<EnVCTeacher> SelectTeaches(string title, EnVCCourse mainCourse, IList<EnVCTeacher> oldValues, int maxCount = 0)
         {
             TeacherMultiSltFm fm = new TeacherMultiSltFm();
             fm.MainCourse = mainCourse;
