@@ -41,13 +41,14 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             this.CancelBtn.Name = "CancelBtn";
             this.CancelBtn.Size = new Size(0x42, 0x17);
             this.CancelBtn.Text = "取消";
+            this.panel1.Size = new Size(0x198, 0x35);
             this.panel1.Controls.AddRange(new Control[] { this.SaveAndAddBtn, this.OkBtn, this.CancelBtn });
             this.panel1.Dock = DockStyle.Bottom;
-            this.panel1.Size = new Size(0x198, 0x35);
             this.panel1.TabIndex = 100;
             this.NameTb.TextChanged += (s, e) => this.SetControlEnabled();
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0x198, 0x35);
             base.Controls.Add(this.panel1);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.MaximizeBox = false;

@@ -18,7 +18,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
     {
         private ToolStrip MainTs;
         private ToolStripButton ImportTs;
-        private TextBox InfoTb;
+        private Label InfoLab;
 
         public BaseDataImportFm()
         {
@@ -52,7 +52,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
                 return;
             }
 
-            this.InfoTb.Text = string.Concat(
+            this.InfoLab.Text = string.Concat(
                 "班级：", BaseDataComm.ImportSquad(excel.FindTList<EtpSquad>(read.Key)).Text, "\r\n",
                 "教师：", BaseDataComm.ImportTeacher(excel.FindTList<EtpTeacher>(read.Key)).Text, "\r\n",
                 "课程：", BaseDataComm.ImportCourse(excel.FindTList<EtpCourse>(read.Key)).Text, "\r\n",
@@ -64,7 +64,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
         {
             this.MainTs = new ToolStrip();
             this.ImportTs = new ToolStripButton();
-            this.InfoTb = new TextBox();
+            this.InfoLab = new Label();
             this.MainTs.SuspendLayout();
             base.SuspendLayout();
             this.MainTs.Items.Add(this.ImportTs);
@@ -74,16 +74,14 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             this.ImportTs.Name = "ImportTs";
             this.ImportTs.Text = "导入Excel";
             this.ImportTs.Click += new EventHandler(this.ImportTs_Click);
-            this.InfoTb.Dock = DockStyle.Fill;
-            this.InfoTb.Multiline = true;
-            this.InfoTb.Name = "InfoTb";
-            this.InfoTb.ReadOnly = true;
-            this.InfoTb.TabIndex = 1;
-            this.InfoTb.Text = "导入的Excel文件与“基础数据导出”的格式相同：工作表 班级、教师、课程、场地。\r\n名称已有的数据被更新，其余的新增。";
+            this.InfoLab.Dock = DockStyle.Fill;
+            this.InfoLab.Name = "InfoLab";
+            this.InfoLab.Padding = new Padding(10);
+            this.InfoLab.Text = "导入的Excel文件与“基础数据导出”的格式相同：工作表 班级、教师、课程、场地。\r\n名称已有的数据被更新，其余的新增。";
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(480, 240);
-            base.Controls.Add(this.InfoTb);
+            base.Controls.Add(this.InfoLab);
             base.Controls.Add(this.MainTs);
             base.MinimizeBox = false;
             base.Name = "BaseDataImportFm";

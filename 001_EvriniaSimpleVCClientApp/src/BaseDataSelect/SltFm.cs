@@ -64,10 +64,10 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
             CancelBtn.Size = new Size(66, 23);
             CancelBtn.TabIndex = 4;
             CancelBtn.Text = "取消";
+            panel1.Size = new Size(502, 53);
             panel1.Controls.Add(OkBtn);
             panel1.Controls.Add(CancelBtn);
             panel1.Dock = DockStyle.Bottom;
-            panel1.Size = new Size(502, 53);
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(502, 376);

@@ -43,9 +43,9 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
             CancelBtn.Name = "CancelBtn";
             CancelBtn.Size = new Size(66, 23);
             CancelBtn.Text = "取消";
+            panel1.Size = new Size(310, 53);
             panel1.Controls.AddRange(new Control[] { MaxCountLab, OkBtn, CancelBtn });
             panel1.Dock = DockStyle.Bottom;
-            panel1.Size = new Size(310, 53);
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(310, 450);
