@@ -144,6 +144,25 @@ namespace SimpleVC.Tests
         }
 
         [Fact]
+        public void DeletingSeveralClassesTakesJustThoseFromTheGrid()
+        {
+            using (var c = Open())
+            using (var form = new SquadMngFm())
+            {
+                var squads = c.Design.BaseDataMng.SquadMng;
+                squads.Add(new EnVCSquad { SolutionId = c.Design.NowSolution.AutoId, GradeId = c.Grade.AutoId, Name = "初一(3)班" });
+                form.Show();
+                Application.DoEvents();
+                var grid = Find<DataGridView>(form, "MainGrid");
+                grid.CurrentCell = grid.Rows[2].Cells[0];
+                grid.Rows[0].Selected = true;
+                Run(() => Toolbar(form, "DeleteTs"), null, DialogResult.Yes);
+                Assert.Equal(new[] { "初一(2)班" }, squads.ListSquad().Select(x => x.Name));
+                Assert.Equal(new[] { "初一(2)班" }, grid.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["Name"].Value));
+            }
+        }
+
+        [Fact]
         public void CoursesAreMaintained()
         {
             using (var c = Open())

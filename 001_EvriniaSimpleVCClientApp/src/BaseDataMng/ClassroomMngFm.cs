@@ -81,7 +81,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             {
                 var oResult = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.ClassroomMng.Remove(oItem);
                 if (oResult.Key)
-                    _Bind.Remove();
+                    _Bind.Remove(oItem);
                 else
                     ExUI.ShowErrInfo(string.Concat("删除失败，信息: ", oResult.Text));
             }

@@ -80,7 +80,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             foreach (EnVCCourse value in Bind.SelectedObjects)
             {
                 result = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.CourseMng.Remove(value);
-                if (result.Key) Bind.Remove();
+                if (result.Key) Bind.Remove(value);
                 else ExUI.ShowErrInfo("删除失败，信息: " + result.Text);
             }
             SetControlEnabled();

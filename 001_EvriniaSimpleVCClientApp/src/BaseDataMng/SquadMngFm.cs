@@ -282,7 +282,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
                 // Each class is removed on its own. A failure is reported and the loop moves on to
                 // the next item.
                 KeyText<bool> result = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.SquadMng.Remove(view);
-                if (result.Key) Bind.Remove();
+                if (result.Key) Bind.Remove(view);
                 else ExUI.ShowErrInfo("删除失败，信息: " + result.Text);
             }
 

@@ -85,7 +85,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             {
                 TorsaRen.Extend.KeyText<bool> re = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.Remove(e1);
                 if (re.Key)
-                    Bind.Remove();
+                    Bind.Remove(e1);
                 else TorsaRen.Extend.ExUI.ShowErrInfo("删除失败，信息: " + re.Text);
             }
             SetControlEnabled();
