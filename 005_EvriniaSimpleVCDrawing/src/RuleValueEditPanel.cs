@@ -14,7 +14,7 @@ namespace Evrinia.SimpleVC.Drawing
     public class RuleValueEditPanel : UserControl
     {
         private readonly RuleValueEditGrid grid = new RuleValueEditGrid { Dock = DockStyle.Fill };
-        private readonly FlowLayoutPanel picker = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+        private readonly FlowLayoutPanel picker = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
 
         public RuleValueEditPanel()
         {
