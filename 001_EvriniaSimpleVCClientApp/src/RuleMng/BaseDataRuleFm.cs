@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorsaRen.Extend;
-using TorsaRen.Framework.PropertyMng;
 using Evrinia.SimpleVC.Model;
 using Evrinia.SimpleVC.Drawing;
 using TorsaRen.Extend.ControlEx;

@@ -3,7 +3,6 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
     using System.Collections.Generic;
     using Evrinia.SimpleVC.Drawing;
     using Evrinia.SimpleVC.Model;
-    using WinFmApp.BizLogic.ScheduleDesign;
     using System.Windows.Forms;
 
     /// <summary>
@@ -17,9 +16,9 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
             List<IViewEntity> list = new List<IViewEntity>();
             // Members are resolved one by one against the current providers, so the result follows
             // member order.
-            IEnumerable<EnVCRuleGroupMember> members = RuleGroupMng.GetMembers(group);
-            IDataProviderBaseData baseData = BaseDataMng.BaseDataProvider;
-            IDataProviderLesson ltb = LessonMng.LessonProvider;
+            IEnumerable<EnVCRuleGroupMember> members = WinFmApp.BizLogic.ScheduleDesign.RuleGroupMng.GetMembers(group);
+            IDataProviderBaseData baseData = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider;
+            IDataProviderLesson ltb = WinFmApp.BizLogic.ScheduleDesign.LessonMng.LessonProvider;
 
             foreach (var item in members)
             {
@@ -81,7 +80,7 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
         public static IList<IViewEntity> SelectViewMembers(EnVCRuleGroup group, IList<IViewEntity> oldValues)
         {
 
-            IDataProviderBaseData baseData = BaseDataMng.BaseDataProvider;
+            IDataProviderBaseData baseData = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider;
             List<IViewEntity> list = new List<IViewEntity>();
             if (group.EntityTypeName == typeof(EnVCSquad).Name)
             {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using static Evrinia.SimpleVC.Drawing.DrawComm;
 using Evrinia.SimpleVC.Model;
 using TorsaRen.Extend;
-using TorsaRen.RuleValueSetting;
 using Evrinia.K12EM.UICommon;
 
 namespace Evrinia.SimpleVC.ClientApp.RuleMng
