@@ -106,24 +106,25 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3 {
         }
 
         /// <summary>
-        /// Key:是否成功,Text:错误信息
+        /// Key:是否成功,Text:错误信息. Saves each changed grade up to the first failure; the saved
+        /// grades are reloaded on their next use, the others keep their edits.
         /// </summary>
         /// <returns></returns>
         public KeyText<bool> Save() {
             List<EnVCGrade> delList = new List<EnVCGrade>();
+            var result = new KeyText<bool>(true);
             foreach (var kv in Data) {
                 if (kv.Value.IsChanged) {
                     // Only grades whose times differ from the loaded ones are sent.
-                    var result = WinFmApp.BizLogic.ScheduleDesign.LessonMng.SetGradeFixedLesson(kv.Key, kv.Value.ActListInEditing);
+                    result = WinFmApp.BizLogic.ScheduleDesign.LessonMng.SetGradeFixedLesson(kv.Key, kv.Value.ActListInEditing);
                     if(result.Key) delList.Add(kv.Key);
-                    Data = new Dictionary<EnVCGrade, GradeLessonFixedItem>();
-                    return result;
+                    else break;
                 }
                 
             }
 
             foreach (var item in delList) Data.Remove(item);
-            return new KeyText<bool>(true);
+            return result;
         }
     }
 }
