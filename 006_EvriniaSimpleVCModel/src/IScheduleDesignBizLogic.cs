@@ -142,6 +142,12 @@ namespace Evrinia.SimpleVC.Model
         KeyText<bool> SetHeadTch(IList<VcSquadHeadTch> values);
         EnVCTeacher GetHeadTch(EnVCSquad squad);
         IList<EnVCSquad> GetHeadTchTo(EnVCTeacher teacher);
+
+        /// <summary>
+        /// The weekly normal and self-study lessons of every class, and of every teacher.
+        /// </summary>
+        IList<VcSqdLsnCountItem> ListSqdLsnCount();
+        IList<VcTchLsnCountItem> ListTchLsnCount();
     }
 
     /// <summary>

@@ -130,6 +130,60 @@ namespace Evrinia.SimpleVC.ClientBizLogic.ScheduleDesign
             }
             return list;
         }
+
+        /// <summary>
+        /// A joint lesson counts for each of its classes and teachers.
+        /// </summary>
+        public IList<VcSqdLsnCountItem> ListSqdLsnCount()
+        {
+            List<VcSqdLsnCountItem> list = new List<VcSqdLsnCountItem>();
+            foreach (EnVCSquad squad in Cache.ListSquad())
+            {
+                EnVCGrade grade = Cache.TryGetGrade(squad.GradeId);
+                int[] count = LessonCount(x => x.EachSquadId(), squad.AutoId);
+                list.Add(new VcSqdLsnCountItem
+                {
+                    GradeName = grade == null ? null : grade.Name,
+                    SquadName = squad.Name,
+                    SquadShortName = squad.ShortName,
+                    SquadSequence = squad.Sequence,
+                    NormalLessonCount = count[0],
+                    SelfStudyLessonCount = count[1]
+                });
+            }
+            return list;
+        }
+
+        public IList<VcTchLsnCountItem> ListTchLsnCount()
+        {
+            List<VcTchLsnCountItem> list = new List<VcTchLsnCountItem>();
+            foreach (EnVCTeacher teacher in Cache.ListTeacher())
+            {
+                int[] count = LessonCount(x => x.EachTeacherId(), teacher.AutoId);
+                list.Add(new VcTchLsnCountItem
+                {
+                    TeacherMainCourse = teacher.MainCourse,
+                    TeacherName = teacher.Name,
+                    TeacherSequence = teacher.Sequence,
+                    NormalLessonCount = count[0],
+                    SelfStudyLessonCount = count[1]
+                });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The weekly lessons, normal and self-study, of the lessons whose ids (of the kind) hold id.
+        /// </summary>
+        private int[] LessonCount(Func<EnVCSquadLesson, IEnumerable<long>> ids, long id)
+        {
+            int[] count = new int[2];
+            foreach (EnVCSquadLesson lesson in Cache.ListSquadLesson())
+            {
+                if (SGLinq.Any(ids(lesson), x => x == id)) count[lesson.LessonKind == LessonKind.Normal ? 0 : 1] += lesson.LessonActCount;
+            }
+            return count;
+        }
     }
 
     /// <summary>
