@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Evrinia.K12EM.UICommon;
@@ -16,6 +17,7 @@ namespace Evrinia.SimpleVC.ClientApp
     public class ConfigFm_Color : Form
     {
         private readonly TableLayoutPanel ColorTlp = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+        private readonly List<Panel> ColorPnls = new List<Panel>();
 
         public ConfigFm_Color()
         {
@@ -48,13 +50,14 @@ namespace Evrinia.SimpleVC.ClientApp
         {
             Panel panel = new Panel { BackColor = color, BorderStyle = BorderStyle.FixedSingle, Size = new Size(80, 20) };
             panel.DoubleClick += ColorPnl_DoubleClick;
+            ColorPnls.Add(panel);
             ColorTlp.Controls.Add(new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left });
             ColorTlp.Controls.Add(panel);
         }
 
         private Color ColorAt(int index)
         {
-            return ColorTlp.GetControlFromPosition(1, index).BackColor;
+            return ColorPnls[index].BackColor;
         }
 
         private void ColorPnl_DoubleClick(object sender, EventArgs e)

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Evrinia.SimpleVC.ClientApp;
 using Evrinia.SimpleVC.ClientApp.ScheduleV1;
+using Evrinia.SimpleVC.Drawing;
 using Evrinia.SimpleVC.Model;
 using Xunit;
 
@@ -203,6 +204,24 @@ namespace SimpleVC.Tests
                 Assert.All(c.Engine.GetEntitySchedule(c.Squad1), x => Assert.True(x.IsInSchedule));
                 Assert.Empty(((DataGridView)pending).Rows);
                 Assert.DoesNotContain(c.Engine.GetEntitySchedule(c.Squad2), x => x.IsInSchedule);
+            }
+        }
+
+        [Fact]
+        public void WithAutoSaveAHandMoveIsSavedAtOnce()
+        {
+            using (var c = new ClientSession())
+            using (var host = new MdiHost())
+            {
+                c.SetLesson(c.Math, 1, 0);
+                c.Biz.Mode = ClientBizLogicMode.SolutionDesign;
+                c.Biz.UI = host;
+                host.Show();
+                var fm = Open(host, new SquadScheduleEditFm { Squad = c.Squad1 });
+                DrawComm.ViewStyle.AutoSave = true;
+                Drop(Cell(fm, T(2, 3)), c.Engine.GetEntitySchedule(c.Squad1)[0]);
+                Assert.False(c.Engine.IsModified);
+                Assert.Equal(T(2, 3).Int32Value, c.Server.Packet(c.Design.NowSolution).LessonActs.Single(x => x.IsInSchedule).TimeValue);
             }
         }
     }

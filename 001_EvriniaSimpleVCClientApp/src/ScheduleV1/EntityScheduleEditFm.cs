@@ -199,16 +199,23 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
                     if (view.AutoId != act.AutoId && SharesSquad(view.Value, act)) other = view.Value;
             FocusedActId = act.AutoId;
             FocusedTime = cell.Time;
-            KeyText<bool> result = other == null ? Engine.MoveAct(act, cell.Time) : Engine.ExchangeActs(act, other);
-            if (!result.Key) ExUI.ShowErrInfo("调整课节失败, 信息: " + result.Text);
+            AfterEdit(other == null ? Engine.MoveAct(act, cell.Time) : Engine.ExchangeActs(act, other));
         }
 
         private void ToBeArrangedGrid_DragDrop(object sender, DragEventArgs e)
         {
             EnVCLessonActEgn act = e.Data.GetData(typeof(EnVCLessonActEgn)) as EnVCLessonActEgn;
             if (act == null) return;
-            KeyText<bool> result = Engine.RemoveActFromSchedule(act);
+            AfterEdit(Engine.RemoveActFromSchedule(act));
+        }
+
+        /// <summary>
+        /// Tells a refused hand edit; a done one is saved at once when the view style asks for auto-save.
+        /// </summary>
+        private static void AfterEdit(KeyText<bool> result)
+        {
             if (!result.Key) ExUI.ShowErrInfo("调整课节失败, 信息: " + result.Text);
+            else if (DrawComm.ViewStyle.AutoSave && !ScheduleFmComm.CancelAutoSave) ScheduleFmComm.SaveSolution(null);
         }
 
         private static bool SharesSquad(EnVCLessonActEgn act1, EnVCLessonActEgn act2)

@@ -106,6 +106,25 @@ namespace TorsaRen.Framework.GridBind.WinForm
 
         protected DataGridView Grid { get; private set; }
 
+        /// <summary>
+        /// Gives the grid the properties of T, so rows of several classes under an interface T bind
+        /// alike (else the grid takes the first row's class).
+        /// </summary>
+        private class TypedList : BindingList<T>, ITypedList
+        {
+            public TypedList(IList<T> values) : base(values) { }
+
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+            {
+                return TypeDescriptor.GetProperties(typeof(T));
+            }
+
+            public string GetListName(PropertyDescriptor[] listAccessors)
+            {
+                return typeof(T).Name;
+            }
+        }
+
         private static List<DataGridViewColumn> CreateColumns(int bizSceneId)
         {
             List<KeyValuePair<PropertyInfo, GridBindColumnAttribute>> found = new List<KeyValuePair<PropertyInfo, GridBindColumnAttribute>>();
@@ -141,7 +160,7 @@ namespace TorsaRen.Framework.GridBind.WinForm
 
         public void Binding(IList<T> values, string dataSourceName)
         {
-            list = new BindingList<T>(values == null ? new List<T>() : new List<T>(values));
+            list = new TypedList(values == null ? new List<T>() : new List<T>(values));
             DataSourceName = dataSourceName;
             Grid.DataSource = list;
             RestoreLayout();
