@@ -10,7 +10,7 @@ namespace Evrinia.SimpleVC.Model
     /// Day*100 + Section*10 + SectionsOrder, so 0 means "no time" and the values sort as the times do.
     /// </summary>
     [Serializable]
-    public struct VcTime : IComparable<VcTime>
+    public struct VcTime
     {
         public const int MaxSectionsOrder = 6;
 
@@ -72,8 +72,6 @@ namespace Evrinia.SimpleVC.Model
         {
             return DayNames[Day % 7] + (Day >= 7 ? "(二)" : "") + " " + Section.GetDescription() + "第" + SectionsOrder + "节";
         }
-
-        public int CompareTo(VcTime other) { return Int32Value.CompareTo(other.Int32Value); }
 
         public override bool Equals(object obj) { return obj is VcTime && ((VcTime)obj).Int32Value == Int32Value; }
 

@@ -58,8 +58,8 @@ namespace SimpleVC.Tests
             var last = new VcTime(2, VcTimeDaysSection.Evening, VcTime.MaxSectionsOrder);
             Assert.Equal(new VcTime(3, VcTimeDaysSection.Morn, 1), last.GetNext());
             Assert.Equal(last, last.GetNext().GetPrevious());
-            Assert.True(last.CompareTo(new VcTime(3, VcTimeDaysSection.Morn, 1)) < 0);
-            Assert.True(new VcTime(0, VcTimeDaysSection.Afternoon, 1).CompareTo(new VcTime(0, VcTimeDaysSection.Forenoon, 4)) > 0);
+            Assert.True(last.Int32Value < new VcTime(3, VcTimeDaysSection.Morn, 1).Int32Value);
+            Assert.True(new VcTime(0, VcTimeDaysSection.Afternoon, 1).Int32Value > new VcTime(0, VcTimeDaysSection.Forenoon, 4).Int32Value);
             var dict = new Dictionary<VcTime, string> { { new VcTime(1, VcTimeDaysSection.Forenoon, 3), "x" } };
             Assert.Equal("x", dict[new VcTime(new VcTime(1, VcTimeDaysSection.Forenoon, 3).Int32Value)]);
         }

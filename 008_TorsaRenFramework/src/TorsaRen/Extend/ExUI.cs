@@ -55,7 +55,8 @@ namespace TorsaRen.Extend
         {
             dlg.Filter = filter;
             dlg.FileName = defaultFileName;
-            if (!string.IsNullOrEmpty(initialDir)) dlg.InitialDirectory = initialDir;
+            // Without a folder the dialog would start in the last one it used, which may be gone.
+            dlg.InitialDirectory = string.IsNullOrEmpty(initialDir) ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) : initialDir;
             return dlg.ShowDialog() == DialogResult.OK ? dlg.FileName : null;
         }
     }
