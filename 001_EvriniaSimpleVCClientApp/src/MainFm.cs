@@ -460,7 +460,7 @@ namespace Evrinia.SimpleVC.ClientApp
                 PrintDoc.Schedules = new List<EntitySchedule<IViewEntity>> { ScheduleFmComm.GetPrintSchedule(Ety) };
                 PrintDoc.Config = DrawComm.ViewStyle.PrintCfg;
 
-                PrintPreviewDialog dlg = new PrintPreviewDialog();
+                using PrintPreviewDialog dlg = new PrintPreviewDialog();
                 dlg.Document = PrintDoc;
                 dlg.ShowDialog();
             }
@@ -666,6 +666,7 @@ namespace Evrinia.SimpleVC.ClientApp
                 GroupGridBind.Binding(null);
                 MemberGridBind.Binding(null);
                 FailActBind.Binding(null);
+                TeacherFailActBind.Binding(null);
                 HomeTs_Click(null, null);
             }
 
@@ -840,7 +841,7 @@ namespace Evrinia.SimpleVC.ClientApp
                 LessonMMItem.Enabled = temp;
                 RuleMMItem.Enabled = temp;
 
-                OpenMMItem.Enabled = (temp) && (MemberGridBind.Current != null || FailActBind.Current != null);
+                OpenMMItem.Enabled = (temp) && (MemberGridBind.Current != null || FailActBind.Current != null || TeacherFailActBind.Current != null);
 
                 CloseMMItem.Enabled = temp && fm != null && !(fm as Form).IsDisposed;
                 // Reads as haveChildFm || (TopFm open), because && binds tighter than ||. Either

@@ -63,6 +63,7 @@ namespace Evrinia.SimpleVC.ClientApp
             {
                 ExUI.ShowErrInfo("排课方案名称不可为空且不可与既有排课方案重复");
                 e.Cancel = true;
+                return;
             }
             this.SolutionName = nameVal;
             this.OpenIt = this.OpenItCb.Checked;

@@ -51,7 +51,7 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
             // The column count is read from the sheet's Columns collection, which may differ from
             // the number of filled columns.
             int ColumnCount = WorkSheet.Cells.Columns.Count;
-            Range range = WorkSheet.Cells.CreateRange(0, 0, 0, ColumnCount);
+            Range range = WorkSheet.Cells.CreateRange(0, 0, 1, ColumnCount);
             Aspose.Cells.Style style = WorkSheet.Cells[0, 0].Style;
             style.Borders[BorderType.TopBorder].LineStyle = CellBorderType.Thin;
             style.Borders[BorderType.BottomBorder].LineStyle = CellBorderType.Thin;
@@ -73,10 +73,10 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         public static void SetBodyStyle(Worksheet WorkSheet)
         {
             // Sizes come from the Rows and Columns collections; with one header and 10 data rows,
-            // RowCount is 11 and the range starts at row 1.
+            // RowCount is 11 and the range takes the 10 rows from row 1.
             int ColumnCount = WorkSheet.Cells.Columns.Count;
             int RowCount = WorkSheet.Cells.Rows.Count;
-            Range range = WorkSheet.Cells.CreateRange(1, 0, RowCount, ColumnCount);
+            Range range = WorkSheet.Cells.CreateRange(1, 0, RowCount - 1, ColumnCount);
             Aspose.Cells.Style style = WorkSheet.Cells[1, 0].Style;
             style.Borders[BorderType.TopBorder].LineStyle = CellBorderType.Thin;
             style.Borders[BorderType.BottomBorder].LineStyle = CellBorderType.Thin;
@@ -114,12 +114,12 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         /// <param name="RowIndex"></param>
         public static void LockColumn(Worksheet WorkSheet, int RowIndex)
         {
-            // Always locks column 0 whatever index is passed.
-            Aspose.Cells.Style style = WorkSheet.Cells.Columns[0].Style;
+            // The index parameter is the column's, whatever its name says.
+            Aspose.Cells.Style style = WorkSheet.Cells.Columns[RowIndex].Style;
             style.IsLocked = true;
             Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
             flag.Locked = true;
-            WorkSheet.Cells.Columns[0].ApplyStyle(style, flag);
+            WorkSheet.Cells.Columns[RowIndex].ApplyStyle(style, flag);
 
         }
 
@@ -133,9 +133,9 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         /// <param name="EndY"></param>
         public static void LockRange(Worksheet WorkSheet, int StartX, int StartY, int EndX, int EndY)
         {
-            // StartX and StartY are the first row and column; EndX and EndY are passed on as
-            // CreateRange's size arguments.
-            Range range = WorkSheet.Cells.CreateRange(StartX, StartY, EndX, EndY);
+            // StartX and StartY are the first row and column; the block ends before row EndX and
+            // column EndY, so CreateRange gets their differences as its counts.
+            Range range = WorkSheet.Cells.CreateRange(StartX, StartY, EndX - StartX, EndY - StartY);
             Aspose.Cells.Style style = WorkSheet.Cells[StartX, StartY].Style;
             style.IsLocked = true;
             Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
@@ -157,9 +157,9 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
             Aspose.Cells.Validation validation = validations[index];
             validation.Type = ValidationType.WholeNumber; //设置数据类型为整数
             validation.Operator = OperatorType.Between; //设置限制范围
-            // Inclusive whole-number bounds passed as quoted formula text.
-            validation.Formula1 = "'" + MinNum + "'"; //设置最小值
-            validation.Formula2 = "'" + MaxNum + "'"; //设置最大值
+            // Inclusive whole-number bounds passed as numbers.
+            validation.Formula1 = MinNum.ToString(); //设置最小值
+            validation.Formula2 = MaxNum.ToString(); //设置最大值
             validation.ErrorTitle = "系统提示";
             validation.ErrorMessage = "请输入整型";
             Aspose.Cells.CellArea area = new CellArea();
@@ -176,9 +176,11 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
             Aspose.Cells.Validations validations = WorkSheet.Validations;
             int index = validations.Add();
             Aspose.Cells.Validation validation = validations[index];
-            // Decimal type with Between but no bounds formulas are set.
+            // Decimal type between the bounds of a float, so any float is admitted.
             validation.Type = ValidationType.Decimal; //设置数据类型为小数
             validation.Operator = OperatorType.Between; //设置限制范围
+            validation.Formula1 = float.MinValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            validation.Formula2 = float.MaxValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             validation.ErrorTitle = "系统提示";
             validation.ErrorMessage = "请输入浮点型";

@@ -60,7 +60,7 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         {
             // Header is row 0, the first ColumnCount columns; borders, centring and the lock flag
             // are applied there.
-            Range range = WorkSheet.Cells.CreateRange(0, 0, 0, ColumnCount);
+            Range range = WorkSheet.Cells.CreateRange(0, 0, 1, ColumnCount);
             Aspose.Cells.Style style = WorkSheet.Cells[0, 0].Style;
             style.Borders[BorderType.TopBorder].LineStyle = CellBorderType.Thin;
             style.Borders[BorderType.BottomBorder].LineStyle = CellBorderType.Thin;
@@ -121,12 +121,12 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         /// <param name="RowIndex"></param>
         public void LockColumn(Worksheet WorkSheet, int RowIndex)
         {
-            // Always acts on column 0; the index parameter is not read.
-            Aspose.Cells.Style style = WorkSheet.Cells.Columns[0].Style;
+            // The index parameter is the column's, whatever its name says.
+            Aspose.Cells.Style style = WorkSheet.Cells.Columns[RowIndex].Style;
             style.IsLocked = true;
             Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
             flag.Locked = true;
-            WorkSheet.Cells.Columns[0].ApplyStyle(style, flag);
+            WorkSheet.Cells.Columns[RowIndex].ApplyStyle(style, flag);
 
         }
 
@@ -140,9 +140,9 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         /// <param name="EndY"></param>
         public void LockRange(Worksheet WorkSheet, int StartX, int StartY, int EndX, int EndY)
         {
-            // Arguments are passed on as CreateRange's first row, first column, then two more
-            // counts; StartX is a row and StartY a column.
-            Range range = WorkSheet.Cells.CreateRange(StartX, StartY, EndX, EndY);
+            // StartX is a row and StartY a column; the block ends before row EndX and column EndY,
+            // so CreateRange gets their differences as its counts.
+            Range range = WorkSheet.Cells.CreateRange(StartX, StartY, EndX - StartX, EndY - StartY);
             Aspose.Cells.Style style = WorkSheet.Cells[StartX, StartY].Style;
             style.IsLocked = true;
             Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
@@ -164,10 +164,10 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
             Aspose.Cells.Validation validation = validations[index];
             validation.Type = ValidationType.WholeNumber; //设置数据类型为整数
             validation.Operator = OperatorType.Between; //设置限制范围
-            // Bounds are written as quoted formula text; Between makes both ends inclusive, e.g. 1
-            // to 100 admits 1 and 100.
-            validation.Formula1 = "'" + MinNum + "'"; //设置最小值
-            validation.Formula2 = "'" + MaxNum + "'"; //设置最大值
+            // Bounds are written as numbers; Between makes both ends inclusive, e.g. 1 to 100
+            // admits 1 and 100.
+            validation.Formula1 = MinNum.ToString(); //设置最小值
+            validation.Formula2 = MaxNum.ToString(); //设置最大值
             validation.ErrorTitle = "系统提示";
             validation.ErrorMessage = "请输入整型";
             Aspose.Cells.Column column = WorkSheet.Cells.Columns[ColumnIndex];
@@ -186,9 +186,11 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
             Aspose.Cells.Validations validations = WorkSheet.Validations;
             int index = validations.Add();
             Aspose.Cells.Validation validation = validations[index];
-            // Only the type and Between are set, with no bounds formulas.
+            // Between the bounds of a float, so any float is admitted.
             validation.Type = ValidationType.Decimal; //设置数据类型为小数
             validation.Operator = OperatorType.Between; //设置限制范围
+            validation.Formula1 = float.MinValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            validation.Formula2 = float.MaxValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             validation.ErrorTitle = "系统提示";
             validation.ErrorMessage = "请输入浮点型";

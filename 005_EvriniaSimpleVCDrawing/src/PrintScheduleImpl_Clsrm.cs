@@ -38,16 +38,18 @@ namespace Evrinia.SimpleVC.Drawing
 
             var topHeaderRect = new Rectangle(rect.Left, rect.Top + top, rect.Width, 80);
             top += topHeaderRect.Height;
-            graphics.DrawString(User.CustomerName, new Font("宋体", DrawComm.SuitFontSize(topHeaderRect.Height, 1), FontStyle.Bold), new SolidBrush(Color.Black), topHeaderRect,
-                DrawComm.PrintTextFormat);
+            using (Font font = new Font("宋体", DrawComm.SuitFontSize(topHeaderRect.Height, 1), FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                graphics.DrawString(User.CustomerName, font, brush, topHeaderRect, DrawComm.PrintTextFormat);
             top += 10;
             // This header band is 80 high, so the grid starts at rect.Top + 20 + 80 + 10 + 80 + 30
             // = rect.Top + 220.
             var headerRect = new Rectangle(rect.Left, rect.Top + top, rect.Width, 80);
             top += headerRect.Height;
             // Only the classroom name is printed here, with no head-teacher suffix.
-            graphics.DrawString(Data.Entity.Name, new Font("宋体", DrawComm.SuitFontSize(headerRect.Height, 1), FontStyle.Bold), new SolidBrush(Color.Black), headerRect,
-                DrawComm.PrintTextFormat);
+            using (Font font = new Font("宋体", DrawComm.SuitFontSize(headerRect.Height, 1), FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                graphics.DrawString(Data.Entity.Name, font, brush, headerRect, DrawComm.PrintTextFormat);
 
             // --- --- ---
             var gridDraw = new ScheduleGrid<PrtMatterCellClsrm>(this.Data.Solution.Value, Config.SectionsOrderIsColumn, new dlgNewBorderCell(GetNewBorderCell), new dlgNewScheduleCell(GetNewMatterCell));

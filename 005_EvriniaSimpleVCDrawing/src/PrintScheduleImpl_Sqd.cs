@@ -38,8 +38,9 @@ namespace Evrinia.SimpleVC.Drawing
 
             var headerTopRect = new Rectangle(rect.Left, rect.Top + top, rect.Width, 80);
             top += headerTopRect.Height;
-            graphics.DrawString(User.CustomerName, new Font("宋体", DrawComm.SuitFontSize(headerTopRect.Height, 1), FontStyle.Bold), new SolidBrush(Color.Black), headerTopRect,
-                DrawComm.PrintTextFormat);
+            using (Font font = new Font("宋体", DrawComm.SuitFontSize(headerTopRect.Height, 1), FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                graphics.DrawString(User.CustomerName, font, brush, headerTopRect, DrawComm.PrintTextFormat);
             top += 10;
             // With a 60-high header, the grid starts at rect.Top + 20 + 80 + 10 + 60 + 30 =
             // rect.Top + 200.
@@ -50,8 +51,9 @@ namespace Evrinia.SimpleVC.Drawing
             // names with commas.
             if (Data.HeadTeacherList != null && Data.HeadTeacherList.Count > 0)
                 tchName = tchName + "  班主任：" + ExString.Combination(",", Data.HeadTeacherList, x => x.Teacher.Name);
-            graphics.DrawString(tchName, new Font("宋体", DrawComm.SuitFontSize(headerRect.Height, 1), FontStyle.Bold), new SolidBrush(Color.Black), headerRect,
-                DrawComm.PrintTextFormat);
+            using (Font font = new Font("宋体", DrawComm.SuitFontSize(headerRect.Height, 1), FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                graphics.DrawString(tchName, font, brush, headerRect, DrawComm.PrintTextFormat);
             // --- --- ---
             var gridDraw = new ScheduleGrid<PrtMatterCellSqd>(this.Data.Solution.Value, Config.SectionsOrderIsColumn, new dlgNewBorderCell(GetNewBorderCell), new dlgNewScheduleCell(GetNewMatterCell));
             PrtMatterCellSqd cell;

@@ -28,9 +28,9 @@ namespace Evrinia.SimpleVC.Drawing
         {
             // The title band spans 20 to 120 below the top, leaving a 10 gap above the grid.
             Rectangle TitleRect = new Rectangle(rect.Left, rect.Top + 20, rect.Width, 100);
-            graphics.DrawString(Data.Entity.Name, new Font("宋体",
-                DrawComm.SuitFontSize(TitleRect.Height, 1), FontStyle.Bold), new SolidBrush(Color.Black),
-                TitleRect, DrawComm.PrintTextFormat);
+            using (Font font = new Font("宋体", DrawComm.SuitFontSize(TitleRect.Height, 1), FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                graphics.DrawString(Data.Entity.Name, font, brush, TitleRect, DrawComm.PrintTextFormat);
             ScheduleGrid<PrtMatterCell> grid = new ScheduleGrid<PrtMatterCell>(
                 Data.Solution.Value,  Config.SectionsOrderIsColumn, GetNewBorderCell, GetNewMatterCell);
             // Grid height is the space left below the title, capped at the page width so the grid

@@ -32,12 +32,12 @@ namespace Evrinia.SimpleVC.Model {
         PaidLeave = 2,
 
         [Description("病假")]
-        SickLeave = 2,
+        SickLeave,
 
         [Description("事假")]
-        PersonalLeave = 2,
+        PersonalLeave,
 
         [Description("其他")]
-        Other = 2
+        Other
     }
 }

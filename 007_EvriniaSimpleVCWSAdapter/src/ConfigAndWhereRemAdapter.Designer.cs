@@ -28,14 +28,14 @@ namespace Evrinia.SimpleVC.WSAdapter {
         /// 按指定userId的Section、Key，读取配置数据
         /// </summary>
         public string ReadString(string userId, string section, string key, string defValue) {
-           return GetSvc().ConfigReadString(userId,section,key);
+           return GetSvc().ConfigReadString(userId,section,key) ?? defValue;
         }
 
         /// <summary>
         /// 按指定userId的Section、Key，读取配置数据
         /// </summary>
         public string LoadString(string userId, string section, string key, string defValue, string remark) {
-            return GetSvc().ConfigReadString(userId, section, key);
+            return GetSvc().ConfigReadString(userId, section, key) ?? defValue;
         }
 
         /// <summary>

@@ -126,7 +126,8 @@ namespace Evrinia.SimpleVC.WSAdapter
                 HeartbeatErrCount++;
                 if (HeartbeatErrCount > 5)
                 {
-                    EndHeartbeat();
+                    // The timer that called, not one that a later login started.
+                    ((Timer)arts).Dispose();
                 }
             }
         }
@@ -148,8 +149,9 @@ namespace Evrinia.SimpleVC.WSAdapter
         internal void StartHeartbeat()
         {
             // A due time of 0 sends the first heartbeat immediately, then one every HeartbeatSpan
-            // seconds; 60 gives 60000 ms.
-            timer = new Timer(OnTimerCall, null, 0, HeartbeatSpan * 1000);
+            // seconds; 60 gives 60000 ms. The timer is handed to each call as its state.
+            timer = new Timer(OnTimerCall);
+            timer.Change(0, HeartbeatSpan * 1000);
         }
 
         internal void EndHeartbeat()

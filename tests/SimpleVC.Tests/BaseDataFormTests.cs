@@ -162,6 +162,46 @@ namespace SimpleVC.Tests
             }
         }
 
+        /// <summary>
+        /// Selects the first and the last of the three rows of the manager, the last current, deletes
+        /// them, and gives the names left in its grid.
+        /// </summary>
+        private static IEnumerable<string> DeleteFirstAndLast(Form form)
+        {
+            using (form)
+            {
+                form.Show();
+                Application.DoEvents();
+                var grid = Find<DataGridView>(form, "MainGrid");
+                Assert.Equal(3, grid.Rows.Count);
+                grid.CurrentCell = grid.Rows[2].Cells.Cast<DataGridViewCell>().First(x => x.Visible);
+                grid.Rows[0].Selected = true;
+                Run(() => Toolbar(form, "DeleteTs"), null, DialogResult.Yes);
+                return grid.Rows.Cast<DataGridViewRow>().Select(x => ((IViewEntity)x.DataBoundItem).Name).ToList();
+            }
+        }
+
+        [Fact]
+        public void DeletingSeveralCoursesTeachersOrRoomsTakesJustThoseFromTheGrid()
+        {
+            using (var c = Open())
+            {
+                var sln = c.Design.NowSolution.AutoId;
+                var bd = c.Design.BaseDataMng;
+                bd.CourseMng.Add(new EnVCCourse { SolutionId = sln, Name = "英语" });
+                bd.TeacherMng.Add(new EnVCTeacher { SolutionId = sln, Name = "李老师" });
+                bd.TeacherMng.Add(new EnVCTeacher { SolutionId = sln, Name = "王老师" });
+                foreach (var name in new[] { "101", "102", "103" }) bd.ClassroomMng.Add(new EnVCClassroom { SolutionId = sln, Name = name });
+                var courses = DeleteFirstAndLast(new CourseMngFm());
+                Assert.Equal(bd.CourseMng.ListCourse().Select(x => x.Name), courses);
+                var teachers = DeleteFirstAndLast(new TeacherMngFm());
+                Assert.Equal(bd.TeacherMng.ListTeacher().Select(x => x.Name), teachers);
+                var rooms = DeleteFirstAndLast(new ClassroomMngFm());
+                Assert.Equal(bd.ClassroomMng.ListClassroom().Select(x => x.Name), rooms);
+                Assert.All(new[] { courses, teachers, rooms }, x => Assert.Single(x));
+            }
+        }
+
         [Fact]
         public void CoursesAreMaintained()
         {

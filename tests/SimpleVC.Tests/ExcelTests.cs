@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using TorsaRen.ExcelImportExport;
@@ -116,6 +117,44 @@ namespace SimpleVC.Tests
             Assert.False(r.Key);
             Assert.Contains("人员", r.Text);
             Assert.False(File.Exists(_File));
+        }
+
+        [Fact]
+        public void ExcelOperate_BordersTheHeaderLocksTheGivenColumnAndRangeAndValidatesWithNumericBounds()
+        {
+            var book = new Aspose.Cells.Workbook();
+            book.Worksheets.Add("静态");
+            foreach (var sheet in book.Worksheets)
+                for (int r = 0; r < 3; r++)
+                    for (int c = 0; c < 4; c++) sheet.Cells[r, c].PutValue(r + "," + c);
+            var impl = book.Worksheets[0];
+            var op = new ExcelOperateImpl(impl, 2, 4);
+            op.LockColumn(impl, 2);
+            op.LockRange(impl, 1, 0, 2, 2);
+            op.SetColumnInt32(impl, 3, 1, 100);
+            op.SetColumnFloat(impl, 1);
+            var plain = book.Worksheets[1];
+            ExcelOperate.SetStyle(plain);
+            ExcelOperate.LockColumn(plain, 2);
+            ExcelOperate.LockRange(plain, 1, 0, 2, 2);
+            ExcelOperate.SetColumnInt32(plain, 3, 1, 100);
+            ExcelOperate.SetColumnFloat(plain, 1);
+            book.Save(_File);
+
+            HSSFWorkbook read = Read(File.OpenRead(_File));
+            for (int i = 0; i < 2; i++)
+            {
+                ISheet sheet = read.GetSheetAt(i);
+                Assert.Equal(BorderStyle.Thin, sheet.GetRow(0).GetCell(3).CellStyle.BorderBottom);
+                Assert.True(sheet.GetRow(0).GetCell(3).CellStyle.IsLocked);
+                Assert.Null(sheet.GetRow(3));
+                // Locked: column 2 and the block of row 1, columns 0 and 1; the rest of the body is open.
+                Assert.Equal(new[] { true, true, true, false }, Enumerable.Range(0, 4).Select(c => sheet.GetRow(1).GetCell(c).CellStyle.IsLocked));
+                Assert.Equal(new[] { false, false, true, false }, Enumerable.Range(0, 4).Select(c => sheet.GetRow(2).GetCell(c).CellStyle.IsLocked));
+                var constraints = sheet.GetDataValidations().Select(x => (DVConstraint)x.ValidationConstraint).ToList();
+                Assert.Equal(new[] { 1.0, 100 }, new[] { constraints[0].Value1, constraints[0].Value2 });
+                Assert.True(constraints[1].Value1 < -1e38 && constraints[1].Value2 > 1e38);
+            }
         }
 
         [Fact]

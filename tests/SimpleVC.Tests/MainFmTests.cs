@@ -111,6 +111,7 @@ namespace SimpleVC.Tests
                 {
                     FunctionResponse_SlnExec.Response(8101);
                     Assert.Equal(new[] { "功能开发中" }, answers.Texts);
+                    Assert.Equal("教学计划管理", FunctionTree_SlnExec.GetDescription(8101));
                 }
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(home.Controls.Find("ProcMngPb", true)[0], new object[] { EventArgs.Empty });
                 Application.DoEvents();

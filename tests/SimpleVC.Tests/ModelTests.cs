@@ -18,6 +18,14 @@ namespace SimpleVC.Tests
         }
 
         [Fact]
+        public void EachLeaveReasonHasItsOwnValueAndDescription()
+        {
+            var reasons = System.Enum.GetValues(typeof(SRCAReason)).Cast<SRCAReason>();
+            Assert.Equal(new[] { "无效", "公务", "休假", "病假", "事假", "其他" }, reasons.Select(x => TorsaRen.Extend.ExEnum.GetDescription(x)));
+            Assert.Equal(SRCAReason.SickLeave, TorsaRen.Extend.ExEnum.TryGetValue("病假", SRCAReason.Invalid));
+        }
+
+        [Fact]
         public void EachActByLevelGivesFixedThenLockedThenTheRest()
         {
             var plain = new EnVCLessonAct { AutoId = 1 };

@@ -127,6 +127,8 @@ namespace SimpleVC.Tests
                     f => Paint(f, R(Mon1, AbsRule.Forbid), R(Tue3, AbsRule.Prefer)),
                     f => Select(f, "RuleGroupGrid", x => (string)x.Cells["Name"].Value == "张老师"),
                     f => Paint(f, R(Wed2, AbsRule.Best)),
+                    // The type filter hides both; their edits are saved all the same.
+                    f => Find<Control>(f, "whereCtlCodeIntCb1").Controls.OfType<ComboBox>().Single().SelectedIndex = 4,
                     f => Click(f, "OkBtn"));
 
                 var rules = c.Design.RuleValueMng;

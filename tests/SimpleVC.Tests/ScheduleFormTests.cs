@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Evrinia.SimpleVC.ClientApp;
 using Evrinia.SimpleVC.ClientApp.ScheduleV1;
+using Evrinia.SimpleVC.ClientBizLogic.Cached;
 using Evrinia.SimpleVC.Drawing;
 using Evrinia.SimpleVC.Model;
 using Xunit;
@@ -113,6 +114,10 @@ namespace SimpleVC.Tests
             {
                 WinFmApp.UserConfig = c.Biz.GetUserConfig();
                 c.SetLesson(c.Math, 2, 0);
+                var gradeLesson = c.Design.LessonMng.ListGradeLesson().Single();
+                var fixedAct = new EnVCGradeFixedLsnAct { SolutionId = gradeLesson.SolutionId, GradeLessonId = gradeLesson.AutoId, TimeValue = T(0, 1).Int32Value };
+                Assert.True(c.Design.LessonMng.SetGradeFixedLesson(c.Grade, new[] { fixedAct }).Key);
+                c.Design.SynchronizationClientModule();
                 c.Engine.Schedule(ScheduleKind.ReSchedule);
                 c.Engine.Save();
                 fm.Show();
@@ -120,15 +125,19 @@ namespace SimpleVC.Tests
                 var grid = (DataGridView)fm.Controls.Find("SquadLsnGrid", true)[0];
                 var tools = ((ToolStrip)fm.Controls.Find("MTool", true)[0]).Items;
                 Assert.Equal(4, grid.Rows.Count);
-                grid.CurrentCell = grid.Rows[1].Cells[0];
+                var rows = grid.Rows.Cast<DataGridViewRow>().ToList();
+                var plain = rows.First(x => !((ActTime)x.DataBoundItem).Act.IsFixed);
+                var fixedRow = rows.First(x => ((ActTime)x.DataBoundItem).Act.IsFixed);
+                grid.CurrentCell = plain.Cells[0];
                 grid.ClearSelection();
-                grid.Rows[1].Selected = true;
+                plain.Selected = fixedRow.Selected = true;
 
+                // The fixed act is not sent to the engine, nor marked locked.
                 tools["LockTs"].PerformClick();
-                Assert.Equal(new[] { false, true, false, false }, c.Engine.GetLockedActs().Select(x => x.IsLocked).ToArray());
+                Assert.Equal(new[] { ((ActTime)plain.DataBoundItem).Act }, c.Engine.GetLockedActs().Where(x => x.IsLocked));
                 Assert.True(c.Engine.IsModified);
                 Assert.Equal(Message_UI.LockMng, c.UI.Messages.Last());
-                Assert.Equal("锁定", grid.Rows[1].Cells["StateTxt"].Value);
+                Assert.Equal("锁定", plain.Cells["StateTxt"].Value);
 
                 tools["unLockTs"].PerformClick();
                 Assert.DoesNotContain(c.Engine.GetLockedActs(), x => x.IsLocked);

@@ -60,6 +60,7 @@ namespace SimpleVC.Tests
                 string userId = s.LoginUser.AutoId.ToString();
                 s.Client.ConfigProvider.GetConfig(userId).WriteString("AppConfig", "LastSlnId", "42");
                 Assert.Equal("42", s.Client.ConfigProvider.GetConfig(userId).ReadString("AppConfig", "LastSlnId", null));
+                Assert.Equal("0", s.Client.ConfigProvider.ReadString(userId, "AppConfig", "LastMode", "0"));
                 Assert.True(s.Client.ResetUserConfig(s.LoginUser).Key);
                 Assert.Equal("0", s.Client.ConfigProvider.GetConfig(userId).ReadString("AppConfig", "LastSlnId", "0"));
             }

@@ -49,7 +49,7 @@ namespace Evrinia.SimpleVC.ClientApp.AppForm
 
         private void PublishTs_Click(object sender, EventArgs e)
         {
-            var fm = new SolutionWebPublishEditFm();
+            using var fm = new SolutionWebPublishEditFm();
             fm.Value = this.Bind.Current;
             fm.ShowDialog();
 

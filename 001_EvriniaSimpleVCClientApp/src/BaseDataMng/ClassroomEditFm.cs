@@ -35,7 +35,8 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             if (this.DialogResult == DialogResult.OK)
             {
                 // Closing with OK is cancelled only when Save returns null, which happens on a
-                // duplicate name, so the user can fix the name without losing the other fields.
+                // duplicate name or a failed save, so the user can fix the name or retry without
+                // losing the other fields.
                 e.Cancel = null == this.Save();
             }
         }
@@ -254,6 +255,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
                 else
                 {
                     ExUI.ShowErrInfo("新增失败，信息：" + text.Text);
+                    return null;
                 }
             }
             else
@@ -266,6 +268,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
                 else
                 {
                     ExUI.ShowErrInfo("修改失败，信息：" + result.Text);
+                    return null;
                 }
             }
             return classroom;

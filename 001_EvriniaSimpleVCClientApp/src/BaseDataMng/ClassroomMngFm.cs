@@ -51,7 +51,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
         private void AddTs_Click(object sender, EventArgs e)
         {
-            ClassroomEditFm form = new ClassroomEditFm();
+            using ClassroomEditFm form = new ClassroomEditFm();
             // The edit dialog may raise either event, so both are wired for add and for edit.
             form.AfterAddValue += new EventHandler<EventArgs<EnVCClassroom>>(AfterAddValue);
             form.AfterModityValue += new EventHandler<EventArgs<EnVCClassroom>>(AfterModityValue);
@@ -61,7 +61,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
         private void EditTs_Click(object sender, EventArgs e)
         {
-            ClassroomEditFm form = new ClassroomEditFm();
+            using ClassroomEditFm form = new ClassroomEditFm();
             form.Value = _Bind.Current;
             form.AfterAddValue += new EventHandler<EventArgs<EnVCClassroom>>(AfterAddValue);
             form.AfterModityValue += new EventHandler<EventArgs<EnVCClassroom>>(AfterModityValue);

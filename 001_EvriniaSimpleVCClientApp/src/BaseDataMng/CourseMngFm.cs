@@ -54,7 +54,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
         private void AddTs_Click(object sender, EventArgs e)
         {
-            CourseEditFm fm = new CourseEditFm();
+            using CourseEditFm fm = new CourseEditFm();
             fm.AfterAddValue += AfterAddValue;
             fm.AfterModityValue += AfterModityValue;
             fm.ShowDialog();
@@ -63,7 +63,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
         private void EditTs_Click(object sender, EventArgs e)
         {
-            CourseEditFm fm = new CourseEditFm();
+            using CourseEditFm fm = new CourseEditFm();
             fm.Value = Bind.Current;
             fm.AfterAddValue += AfterAddValue;
             fm.AfterModityValue += AfterModityValue;

@@ -252,7 +252,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
         private void AddTs_Click(object sender, EventArgs e)
         {
-            SquadEditFm editFm = new SquadEditFm();
+            using SquadEditFm editFm = new SquadEditFm();
             // Both handlers are attached because the edit form may raise either event.
             editFm.AfterAddValue += new EventHandler<EventArgs<EnVCSquadView>>(AfterAddValue);
             editFm.AfterModityValue += new EventHandler<EventArgs<EnVCSquadView>>(AfterModityValue);
@@ -263,7 +263,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
         private void EditTs_Click(object sender, EventArgs e)
         {
-            SquadEditFm editFm = new SquadEditFm();
+            using SquadEditFm editFm = new SquadEditFm();
             editFm.AfterAddValue += new EventHandler<EventArgs<EnVCSquadView>>(AfterAddValue);
             editFm.AfterModityValue += new EventHandler<EventArgs<EnVCSquadView>>(AfterModityValue);
             editFm.Value = Bind.Current;

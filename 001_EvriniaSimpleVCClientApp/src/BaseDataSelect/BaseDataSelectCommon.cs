@@ -41,7 +41,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// </summary>
         public static KeyValue<bool, EnVCClassroom> SelectClassroom(string title, EnVCClassroom oldValue, bool allowNull)
         {
-            ClassroomSingleSltFm fm = new ClassroomSingleSltFm();
+            using ClassroomSingleSltFm fm = new ClassroomSingleSltFm();
             fm.AllowNull = allowNull;
             // A null or empty title keeps the dialog's own caption.
             if (!string.IsNullOrEmpty(title))
@@ -58,7 +58,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// </summary>
         public static IList<EnVCClassroom> SelectClassroomes(string title, IList<EnVCClassroom> oldValues, int maxCount = 0)
         {
-            ClassroomMultiSltFm fm = new ClassroomMultiSltFm();
+            using ClassroomMultiSltFm fm = new ClassroomMultiSltFm();
             fm.MaxCount = maxCount;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;
@@ -76,7 +76,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
 
         public static KeyValue<bool, EnVCCourse> SelectCourse(string title, EnVCCourse oldValue, bool allowNull)
         {
-            CourseSingleSltFm fm = new CourseSingleSltFm();
+            using CourseSingleSltFm fm = new CourseSingleSltFm();
             fm.AllowNull = allowNull;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;
@@ -92,7 +92,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// </summary>
         public static IList<EnVCCourse> SelectCourses(string title, IList<EnVCCourse> oldValues, bool includeHeadTch, int maxCount = 0)
         {
-            CourseMultiSltFm fm = new CourseMultiSltFm();
+            using CourseMultiSltFm fm = new CourseMultiSltFm();
             fm.IncludeHeadTch = includeHeadTch;
             fm.MaxCount = maxCount;
             if (!string.IsNullOrEmpty(title))
@@ -111,7 +111,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
 
         public static KeyValue<bool, EnVCGrade> SelectGrade(string title, EnVCGrade oldValue, bool allowNull)
         {
-            GradeSingleSltFm fm = new GradeSingleSltFm();
+            using GradeSingleSltFm fm = new GradeSingleSltFm();
             fm.AllowNull = allowNull;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;
@@ -123,7 +123,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
 
         public static IList<EnVCGrade> SelectGrades(string title, IList<EnVCGrade> oldValues, int maxCount)
         {
-            GradeMultiSltFm fm = new GradeMultiSltFm();
+            using GradeMultiSltFm fm = new GradeMultiSltFm();
             fm.MaxCount = maxCount;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;
@@ -141,7 +141,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
 
         public static KeyValue<bool, EnVCSquad> SelectSquad(string title, EnVCSquad oldValue, bool allowNull)
         {
-            SquadSingleSltFm fm = new SquadSingleSltFm();
+            using SquadSingleSltFm fm = new SquadSingleSltFm();
             fm.AllowNull = allowNull;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;
@@ -153,7 +153,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
 
         public static IList<EnVCSquad> SelectSquads(string title, IList<EnVCSquad> oldValues, int maxCount = 0)
         {
-            SquadMultiSltFm fm = new SquadMultiSltFm();
+            using SquadMultiSltFm fm = new SquadMultiSltFm();
             fm.MaxCount = maxCount;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;
@@ -175,7 +175,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// </summary>
         public static KeyValue<bool, EnVCTeacher> SelectTeacher(string title, EnVCCourse mainCourse, EnVCTeacher oldValue, bool allowNull)
         {
-            TeacherSingleSltFm fm = new TeacherSingleSltFm();
+            using TeacherSingleSltFm fm = new TeacherSingleSltFm();
             fm.MainCourse = mainCourse;
             fm.AllowNull = allowNull;
             if (!string.IsNullOrEmpty(title))
@@ -188,7 +188,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
 
         public static IList<EnVCTeacher> SelectTeaches(string title, EnVCCourse mainCourse, IList<EnVCTeacher> oldValues, int maxCount = 0)
         {
-            TeacherMultiSltFm fm = new TeacherMultiSltFm();
+            using TeacherMultiSltFm fm = new TeacherMultiSltFm();
             fm.MainCourse = mainCourse;
             fm.MaxCount = maxCount;
             if (!string.IsNullOrEmpty(title))
@@ -204,7 +204,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// </summary>
         public static IList<EnVCTeacher> TreeSelectTeaches(string title, IList<EnVCTeacher> oldValues, int maxCount)
         {
-            TreeMultiSltFm_Teacher fm = new TreeMultiSltFm_Teacher();
+            using TreeMultiSltFm_Teacher fm = new TreeMultiSltFm_Teacher();
             fm.MaxCount = maxCount;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;
@@ -220,7 +220,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataSelect
         /// </summary>
         public static IList<EnVCSquad> TreeSelectSquad(string title, IList<EnVCSquad> oldValues, int maxCount)
         {
-            var fm = new TreeMultiSltFm_Squad();
+            using var fm = new TreeMultiSltFm_Squad();
             fm.MaxCount = maxCount;
             if (!string.IsNullOrEmpty(title))
                 fm.Text = title;

@@ -49,7 +49,7 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
 
         private void AutoSchedulePb_Click(object sender, EventArgs e)
         {
-            ScheduleFm scheduleFm = new ScheduleFm();
+            using ScheduleFm scheduleFm = new ScheduleFm();
             if (scheduleFm.ShowDialog() == DialogResult.OK)
             {
                 // The failure count is read only after the dialog returns OK. A cancelled run
@@ -64,7 +64,7 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
 
         private void CourseRulePb_Click(object sender, EventArgs e)
         {
-            new Evrinia.SimpleVC.ClientApp.RuleMng.CourseRuleFm().ShowDialog();
+            using (var fm = new Evrinia.SimpleVC.ClientApp.RuleMng.CourseRuleFm()) fm.ShowDialog();
             // Runs whenever the rule dialog closes, whatever its result, so client modules always
             // pick up rule edits.
             WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();

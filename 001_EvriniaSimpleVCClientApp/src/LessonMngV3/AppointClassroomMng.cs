@@ -29,6 +29,8 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
                 EnVCSquad squad = dp.TryGetSquad(lsn.Squad1Id);
                 EnVCCourse course = dp.TryGetCourse(lsn.CourseId);
                 EnVCClassroom classroom = dp.TryGetClassroom(lsn.Classroom1Id);
+                // A lesson whose class or course is no longer in the base data is left out.
+                if (squad == null || course == null) continue;
                 // The grade can be missing. In that case GradeId and GradeName keep their defaults
                 // and the grade filter never includes this lesson.
                 EnVCGrade garde = dp.TryGetGrade(squad.GradeId);

@@ -44,8 +44,11 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
             foreach (EnVCSquadLesson lsn in lessonMng.ListCommonLsn())
             {
                 EnVCSquad squad = dp.TryGetSquad(lsn.Squad1Id);
+                // A lesson whose class or course is no longer in the base data is left out.
+                if (squad == null) continue;
                 EnVCGrade grade = dp.TryGetGrade(squad.GradeId);
                 EnVCCourse course = dp.TryGetCourse(lsn.CourseId);
+                if (course == null) continue;
                 EnVCTeacher head = lessonMng.GetHeadTch(squad), teacher = dp.TryGetTeacher(lsn.Teacher1Id);
                 var v = new ViewGradeLesson_ImportExportAptTcher
                 {

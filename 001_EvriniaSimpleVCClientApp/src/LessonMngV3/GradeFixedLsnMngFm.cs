@@ -88,7 +88,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
         }
         void QueryContinueDragHandler(object sender, QueryContinueDragEventArgs e)
         {
-            if (e.Action == DragAction.Drop)
+            if (e.Action != DragAction.Continue)
             {
                 foreach (var each in gradeFixedLsnEditGrid1.EachFocusedCell()) each.IsFocused = false;
             }
@@ -271,8 +271,8 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
                     {
                         ExUI.ShowErrInfo( "年级固定课保存失败，信息：" + save.Text);
                         e.Cancel = true;
-                        return;
                     }
+                    return;
                 }
                 else if (result == DialogResult.No) return;
                 else

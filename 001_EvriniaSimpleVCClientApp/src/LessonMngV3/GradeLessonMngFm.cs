@@ -59,9 +59,10 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
             if (viewMo.ErrInfo != errInfo)
             {
                 viewMo.ErrInfo = errInfo;
-                // Styling is skipped on this pass; the repaint draws the new ErrInfo text, and on
-                // that pass the values match, so the else branch colours the cells.
-                GradeLessonGrid.Refresh();
+                // Styling is skipped on this pass; the repaint that follows it draws the new
+                // ErrInfo text, and on that pass the values match, so the else branch colours the
+                // cells.
+                GradeLessonGrid.Invalidate();
             }
             else
             {

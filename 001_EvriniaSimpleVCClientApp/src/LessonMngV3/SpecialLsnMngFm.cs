@@ -75,7 +75,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
 
 		private void AddTs_Click(object sender, EventArgs e)
 		{                      
-            SpecialLsnEditFm fm = new SpecialLsnEditFm();
+            using SpecialLsnEditFm fm = new SpecialLsnEditFm();
 			// The edit form may raise either event, so both handlers are attached for add and for
 			// edit.
 			fm.AfterAddValue += new EventHandler<EventArgs<EnVCSquadLesson>>(AfterAddValue);
@@ -88,7 +88,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
 
 		private void EditTs_Click(object sender, EventArgs e)
 		{
-            SpecialLsnEditFm fm = new SpecialLsnEditFm();
+            using SpecialLsnEditFm fm = new SpecialLsnEditFm();
             fm.Value = Bind.Current.Value;
 			fm.AfterAddValue += new EventHandler<EventArgs<EnVCSquadLesson>>(AfterAddValue);
 			fm.AfterModityValue += new EventHandler<EventArgs<EnVCSquadLesson>>(AfterModityValue);

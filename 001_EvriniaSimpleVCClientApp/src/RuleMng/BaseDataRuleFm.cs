@@ -249,6 +249,11 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
             }
         }
 
+        /// <summary>
+        /// The entity of each cached entry, so that its edits are saved whatever the filter shows.
+        /// </summary>
+        Dictionary<string, ISlnEntity> RulesEntity = new Dictionary<string, ISlnEntity>();
+
         #endregion
 
         #region 加载
@@ -286,6 +291,7 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
             // Cached edits are keyed by entity type name plus AutoId, so two entity types sharing
             // an AutoId stay apart, e.g. "EnVCTeacher 7" and "EnVCClassroom 7".
             string rulesListKey = GetRultListKey(viewEntity);
+            RulesEntity[rulesListKey] = viewEntity.SourceEntity;
             if (RulesList.ContainsKey(rulesListKey))
                 RulesList[rulesListKey] = ruleEdit1.Values;
             else
@@ -319,13 +325,12 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
         {            
             //所有有修改的都保存
             string rulesListKey;
-            // Only entities in the current filtered list are written, so an edit cached for an
-            // entity that a later filter hid is not saved by this pass.
-            foreach (ViewEntityCommon viewEntity in Bind.DataSource)
+            // Every cached edit is written, also that of an entity that a later filter hid.
+            foreach (var entity in RulesEntity)
             {
-                rulesListKey = GetRultListKey(viewEntity);
+                rulesListKey = entity.Key;
                 if (RulesList.ContainsKey(rulesListKey))
-                    WinFmApp.BizLogic.ScheduleDesign.RuleValueMng.SetEntityRule(viewEntity.SourceEntity, RulesList[rulesListKey]);        
+                    WinFmApp.BizLogic.ScheduleDesign.RuleValueMng.SetEntityRule(entity.Value, RulesList[rulesListKey]);        
             }
 
             // A call from FormClosing passes a null sender, so the success message appears only on

@@ -170,7 +170,7 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
             }
             else if (group.EntityTypeName == typeof(EnVCSquadLesson).Name)
             {
-                SpecialLsnMultiSltFm fm = new SpecialLsnMultiSltFm();
+                using SpecialLsnMultiSltFm fm = new SpecialLsnMultiSltFm();
                 fm.Text = "选择组成员";
                 List<ViewSquadLesson> oldValues2 = new List<ViewSquadLesson>();
                 if (oldValues != null)

@@ -262,6 +262,7 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
                 ruleEdit1.Values = current.RulesList;
                 RuleGroupMemberBind.Binding(current.MemberList);
             }
+            SetControlEnabled();
         }
 
         #region 保存

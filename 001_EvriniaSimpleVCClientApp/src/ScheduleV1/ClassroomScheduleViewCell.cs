@@ -129,18 +129,24 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
                 else
                     this.BackColor = _IsFocuse ? StyleMng.ColorCfg.FocusedBackColor : ColorConfig.DefaultBackColor;
             }
-           
+
+            // Repaints, so the fixed and locked markers follow the lessons.
+            base.Refresh();
         }
 
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
             // The bold font size comes from the cell height and the number of text lines in UICfg.
-            // A new Font is created on every resize.
-            Font = new Font(this.Font.FontFamily,
+            // A new Font is created on every resize, and the one before it is disposed.
+            Font sized = SizedFont;
+            Font = SizedFont = new Font(this.Font.FontFamily,
                     DrawComm.SuitFontSize(Height, ViewEntityBuilder.GetTextLineNum(typeof(EnVCClassroom), StyleMng.UICfg)),
                     FontStyle.Bold);
+            if (sized != null) sized.Dispose();
         }
+
+        private Font SizedFont;
 
         /// <summary>
         /// Explicit interface members map straight to the Control properties.

@@ -60,7 +60,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
             ScheduleFmComm.ViewScheduleBag bag = ScheduleFmComm.GetScheduleBag(Entity);
             foreach (TeacherScheduleEditCell cell in EachCell())
             {
-                IList<ViewSquadLessonAct> acts = bag.Schedule[cell.Time];
+                IList<ViewSquadLessonAct> acts = bag == null ? null : bag.Schedule[cell.Time];
                 EnVCLessonActEgn act = acts != null && acts.Count > 0 ? acts[0].Value : null;
                 cell.ViewActs = acts;
                 cell.Rule = act == null ? AbsRule.Common : RuleOf(act, act.Time);

@@ -110,7 +110,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
         {
             ScheduleFmComm.ViewScheduleBag bag = ScheduleFmComm.GetScheduleBag(Entity);
             foreach (ClassroomScheduleViewCell cell in ViewGrid.EachCell())
-                cell.ViewActs = bag.Schedule[cell.Time];
+                cell.ViewActs = bag == null ? null : bag.Schedule[cell.Time];
         }
 
         private void ViewCell_MouseDown(object sender, MouseEventArgs e)

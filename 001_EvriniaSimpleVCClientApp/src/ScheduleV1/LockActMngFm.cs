@@ -57,10 +57,11 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
             if (result.Key)
             {
                 // The rows are marked locked only after the engine reports success. The grid is
-                // then redrawn in place rather than reloaded from the engine. If the engine fails,
-                // the flags are left as they were and its message is shown.
+                // then redrawn in place rather than reloaded from the engine; fixed lessons, which
+                // were not sent, stay unlocked. If the engine fails, the flags are left as they were
+                // and its message is shown.
                 foreach (var act in Bind.SelectedObjects)
-                    if (!act.Act.IsLocked) act.Act.IsLocked = true;
+                    if (!act.Act.IsFixed && !act.Act.IsLocked) act.Act.IsLocked = true;
                 Bind.Refresh();
             }
             else

@@ -87,10 +87,10 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
             ViewScheduleBag bag = GetScheduleBag<ISlnEntity>(entity);
             IList<ViewSquadLessonAct> cell;
             // Only the first act placed at each time is printed, and times with no acts stay
-            // empty.
+            // empty, as do all times when the engine has no schedule.
             foreach (VcTime time in printSchedule.Solution.EachTime())
             {
-                cell = bag.Schedule[time];
+                cell = bag == null ? null : bag.Schedule[time];
                 if (cell != null && cell.Count > 0)
                     printSchedule.Schedule[time] = cell[0].SquadLesson;
             }

@@ -40,8 +40,14 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
         {
             base.OnSizeChanged(e);
             if (isSquadSchedule)
-                Font = new Font(Font.FontFamily, DrawComm.SuitFontSize(Height, ViewEntityBuilder.GetTextLineNum(typeof(EnVCSquad), styleMng.UICfg)), FontStyle.Bold);
+            {
+                Font sized = SizedFont;
+                Font = SizedFont = new Font(Font.FontFamily, DrawComm.SuitFontSize(Height, ViewEntityBuilder.GetTextLineNum(typeof(EnVCSquad), styleMng.UICfg)), FontStyle.Bold);
+                if (sized != null) sized.Dispose();
+            }
         }
+
+        private Font SizedFont;
 
         public override void Refresh()
         {

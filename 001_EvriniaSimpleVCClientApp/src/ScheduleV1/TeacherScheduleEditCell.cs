@@ -116,14 +116,14 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
             if (State == ScheduleEditCellState.dropSource ||
                 State == ScheduleEditCellState.likeDropTarget)
             {
-                p = new Pen(StyleMng.ColorCfg.DropTargetActs, 5);
-                e.Graphics.DrawLine(p, 1, 1, this.Width - 1, 1);
+                using (p = new Pen(StyleMng.ColorCfg.DropTargetActs, 5))
+                    e.Graphics.DrawLine(p, 1, 1, this.Width - 1, 1);
             }
             else if (State == ScheduleEditCellState.dropTarget ||
                      State == ScheduleEditCellState.likeDropSource)
             {
-                p = new Pen(StyleMng.ColorCfg.DropSourceActs, 5);
-                e.Graphics.DrawLine(p, 1, 1, this.Width - 1, 1);
+                using (p = new Pen(StyleMng.ColorCfg.DropSourceActs, 5))
+                    e.Graphics.DrawLine(p, 1, 1, this.Width - 1, 1);
             }
 
             if (act != null)
@@ -138,10 +138,10 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
                 // the bottom at the left edge.
                 if (act.Value.SquadLesson.SquadCount > 1)
                 {
-                    p = new Pen(Color.Blue);
-                    e.Graphics.DrawString("合",
-                        new System.Drawing.Font("宋体", 9, System.Drawing.FontStyle.Bold),
-                        new SolidBrush(Color.Blue), 2, this.Height - 15, System.Drawing.StringFormat.GenericDefault);
+                    using (p = new Pen(Color.Blue))
+                    using (Font font = new System.Drawing.Font("宋体", 9, System.Drawing.FontStyle.Bold))
+                    using (SolidBrush brush = new SolidBrush(Color.Blue))
+                        e.Graphics.DrawString("合", font, brush, 2, this.Height - 15, System.Drawing.StringFormat.GenericDefault);
                 }
             }
             // Called last, so the label text is drawn over the border and the markers.
@@ -203,17 +203,21 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
 
         /// <summary>
         /// Each resize sizes the font from the cell height and the configured number of text lines.
-        /// The font is always bold.
+        /// The font is always bold; the one made for the size before is disposed.
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            this.Font = new Font(
+            Font sized = SizedFont;
+            this.Font = SizedFont = new Font(
                 this.Font.FontFamily,
                 DrawComm.SuitFontSize(((double)this.Height),
                     ViewEntityBuilder.GetTextLineNum(typeof(EnVCTeacher), StyleMng.UICfg)),
                 System.Drawing.FontStyle.Bold);
+            if (sized != null) sized.Dispose();
         }
+
+        private Font SizedFont;
 
         /// <summary>
         /// These explicit interface members just forward to the Control properties.

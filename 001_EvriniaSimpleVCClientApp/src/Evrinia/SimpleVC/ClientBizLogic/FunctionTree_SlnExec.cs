@@ -12,7 +12,7 @@ namespace Evrinia.SimpleVC.ClientBizLogic
         // Looks up the node by code and returns its Text.
         public static string GetDescription(int tcode)
         {
-            return ConstTree<FunctionTree_SlnDsn>.GetTreeNode(tcode).Text;
+            return ConstTree<FunctionTree_SlnExec>.GetTreeNode(tcode).Text;
         }
         // Codes here are 8xxx, with 81xx, 82xx and 83xx as sub-groups. Sequence 8 places this
         // group.
