@@ -143,25 +143,6 @@ namespace SimpleVC.Tests
             }
         }
 
-        [Fact]
-        public void DeletingSeveralClassesTakesJustThoseFromTheGrid()
-        {
-            using (var c = Open())
-            using (var form = new SquadMngFm())
-            {
-                var squads = c.Design.BaseDataMng.SquadMng;
-                squads.Add(new EnVCSquad { SolutionId = c.Design.NowSolution.AutoId, GradeId = c.Grade.AutoId, Name = "初一(3)班" });
-                form.Show();
-                Application.DoEvents();
-                var grid = Find<DataGridView>(form, "MainGrid");
-                grid.CurrentCell = grid.Rows[2].Cells[0];
-                grid.Rows[0].Selected = true;
-                Run(() => Toolbar(form, "DeleteTs"), null, DialogResult.Yes);
-                Assert.Equal(new[] { "初一(2)班" }, squads.ListSquad().Select(x => x.Name));
-                Assert.Equal(new[] { "初一(2)班" }, grid.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["Name"].Value));
-            }
-        }
-
         /// <summary>
         /// Selects the first and the last of the three rows of the manager, the last current, deletes
         /// them, and gives the names left in its grid.
@@ -178,6 +159,19 @@ namespace SimpleVC.Tests
                 grid.Rows[0].Selected = true;
                 Run(() => Toolbar(form, "DeleteTs"), null, DialogResult.Yes);
                 return grid.Rows.Cast<DataGridViewRow>().Select(x => ((IViewEntity)x.DataBoundItem).Name).ToList();
+            }
+        }
+
+        [Fact]
+        public void DeletingSeveralClassesTakesJustThoseFromTheGrid()
+        {
+            using (var c = Open())
+            {
+                var squads = c.Design.BaseDataMng.SquadMng;
+                squads.Add(new EnVCSquad { SolutionId = c.Design.NowSolution.AutoId, GradeId = c.Grade.AutoId, Name = "初一(3)班" });
+                var names = DeleteFirstAndLast(new SquadMngFm());
+                Assert.Equal(new[] { "初一(2)班" }, squads.ListSquad().Select(x => x.Name));
+                Assert.Equal(new[] { "初一(2)班" }, names);
             }
         }
 
