@@ -166,10 +166,10 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         {
             // The result is null when the cell matches no rule. The caller then does not assign
             // the property at all.
-            bool? clmNumber = null;
+            bool? clmValue = null;
             //如果没有设置 真值 假值 那么值将类似于(WebUI的Required)获得
             if (string.IsNullOrEmpty(clmBoolean.TrueString) && string.IsNullOrEmpty(clmBoolean.FalseString))
-                clmNumber = ExConvert.TryToBoolean(value, false);
+                clmValue = ExConvert.TryToBoolean(value, false);
             else
             {
                 //如果同时设置了真值和假值, 则只有匹配其中之一时才有值
@@ -177,8 +177,8 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
                 {
                     // With both strings set, the comparison is exact and case-sensitive. A cell
                     // matching neither leaves the property unchanged.
-                    if (value.ToString() == clmBoolean.TrueString) clmNumber = true;
-                    else if (value.ToString() == clmBoolean.FalseString) clmNumber = false;
+                    if (value.ToString() == clmBoolean.TrueString) clmValue = true;
+                    else if (value.ToString() == clmBoolean.FalseString) clmValue = false;
                 }
                 else
                 {
@@ -186,16 +186,16 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
                     {
                         // When only TrueString is set, a match gives true. Anything else gives
                         // null, so the property is left as it was and is not set to false.
-                        if (value.ToString() == clmBoolean.TrueString) clmNumber = true;
+                        if (value.ToString() == clmBoolean.TrueString) clmValue = true;
                     }
                     else
                     {
                         //clmBoolean.FalseString 不能为 null
-                        if (value.ToString() != clmBoolean.FalseString) clmNumber = true;
+                        if (value.ToString() != clmBoolean.FalseString) clmValue = true;
                     }
                 }
             }
-            return clmNumber;
+            return clmValue;
         }
 
 
@@ -243,8 +243,8 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
             }
             // When no sheet has the expected name, the first worksheet is read instead. An empty
             // file without worksheets would throw here.
-            IList list0 = ImportData_Sheet(filename, typeof(T), wb.Worksheets[0].Name, ref resultInfo);
-            return new KeyText<IList<T>>(list0 as IList<T>, resultInfo);
+            IList firstSheetList = ImportData_Sheet(filename, typeof(T), wb.Worksheets[0].Name, ref resultInfo);
+            return new KeyText<IList<T>>(firstSheetList as IList<T>, resultInfo);
         }
 
         /// <summary>
