@@ -16,11 +16,11 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
             // editable part when protection is on.
             for (int i = 0; i <= 255; i++)
             {
-                Aspose.Cells.Style style = workSheet.Cells.Columns[(byte)i].Style;
+                Aspose.Cells.Style style = workSheet.Cells.Columns[i].Style;
                 style.IsLocked = true;
                 Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
                 flag.Locked = true;
-                workSheet.Cells.Columns[(byte)i].ApplyStyle(style, flag);
+                workSheet.Cells.Columns[i].ApplyStyle(style, flag);
             }
             workSheet.IsGridlinesVisible = false;
             #endregion
@@ -111,15 +111,14 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         /// 锁定列
         /// </summary>
         /// <param name="WorkSheet"></param>
-        /// <param name="RowIndex"></param>
-        public static void LockColumn(Worksheet WorkSheet, int RowIndex)
+        /// <param name="ColumnIndex"></param>
+        public static void LockColumn(Worksheet WorkSheet, int ColumnIndex)
         {
-            // The index parameter is the column's, whatever its name says.
-            Aspose.Cells.Style style = WorkSheet.Cells.Columns[RowIndex].Style;
+            Aspose.Cells.Style style = WorkSheet.Cells.Columns[ColumnIndex].Style;
             style.IsLocked = true;
             Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
             flag.Locked = true;
-            WorkSheet.Cells.Columns[RowIndex].ApplyStyle(style, flag);
+            WorkSheet.Cells.Columns[ColumnIndex].ApplyStyle(style, flag);
 
         }
 

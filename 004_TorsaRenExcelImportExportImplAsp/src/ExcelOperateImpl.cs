@@ -22,15 +22,14 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
 
             #region 锁定整表
             // Locks columns 0 to 255 so only cells explicitly unlocked afterwards, the body, stay
-            // editable once the sheet is protected. The cast to byte keeps the index in that
-            // range.
+            // editable once the sheet is protected.
             for (int i = 0; i <= 255; i++)
             {
-                Aspose.Cells.Style style = WorkSheet.Cells.Columns[(byte)i].Style;
+                Aspose.Cells.Style style = WorkSheet.Cells.Columns[i].Style;
                 style.IsLocked = true;
                 Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
                 flag.Locked = true;
-                WorkSheet.Cells.Columns[(byte)i].ApplyStyle(style, flag);
+                WorkSheet.Cells.Columns[i].ApplyStyle(style, flag);
             }
             WorkSheet.IsGridlinesVisible = false;
             #endregion
@@ -118,15 +117,14 @@ namespace TorsaRen.ExcelImportExportImpl_Aspose
         /// 锁定列
         /// </summary>
         /// <param name="WorkSheet"></param>
-        /// <param name="RowIndex"></param>
-        public void LockColumn(Worksheet WorkSheet, int RowIndex)
+        /// <param name="ColumnIndex"></param>
+        public void LockColumn(Worksheet WorkSheet, int ColumnIndex)
         {
-            // The index parameter is the column's, whatever its name says.
-            Aspose.Cells.Style style = WorkSheet.Cells.Columns[RowIndex].Style;
+            Aspose.Cells.Style style = WorkSheet.Cells.Columns[ColumnIndex].Style;
             style.IsLocked = true;
             Aspose.Cells.StyleFlag flag = new Aspose.Cells.StyleFlag();
             flag.Locked = true;
-            WorkSheet.Cells.Columns[RowIndex].ApplyStyle(style, flag);
+            WorkSheet.Cells.Columns[ColumnIndex].ApplyStyle(style, flag);
 
         }
 
