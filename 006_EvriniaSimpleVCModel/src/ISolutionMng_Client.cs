@@ -34,7 +34,7 @@ namespace Evrinia.SimpleVC.Model {
         /// and a set of ids.
         /// </summary>
         KeyText<bool> ExportSolution_Excel(string excelFileName);
-        KeyText<bool> ExportSolution_WordSqd(string excelFileName, string templateFileName, HashSet20<long> idSet);
-        KeyText<bool> ExportSolution_WordTch(string excelFileName, string templateFileName, HashSet20<long> idSet);
+        KeyText<bool> ExportSolution_WordSqd(string fileName, string templateFileName, HashSet20<long> idSet);
+        KeyText<bool> ExportSolution_WordTch(string fileName, string templateFileName, HashSet20<long> idSet);
     }
 }

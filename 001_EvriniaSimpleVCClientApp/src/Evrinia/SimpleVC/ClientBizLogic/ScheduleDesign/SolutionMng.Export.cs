@@ -70,14 +70,14 @@ namespace Evrinia.SimpleVC.ClientBizLogic.ScheduleDesign
             return table;
         }
 
-        public KeyText<bool> ExportSolution_WordSqd(string excelFileName, string templateFileName, HashSet20<long> idSet)
+        public KeyText<bool> ExportSolution_WordSqd(string fileName, string templateFileName, HashSet20<long> idSet)
         {
-            return ExportWord(excelFileName, templateFileName, SGLinq.Where(design.Cache.ListSquad(), x => idSet.Contains(x.AutoId)), typeof(EnVCSquad));
+            return ExportWord(fileName, templateFileName, SGLinq.Where(design.Cache.ListSquad(), x => idSet.Contains(x.AutoId)), typeof(EnVCSquad));
         }
 
-        public KeyText<bool> ExportSolution_WordTch(string excelFileName, string templateFileName, HashSet20<long> idSet)
+        public KeyText<bool> ExportSolution_WordTch(string fileName, string templateFileName, HashSet20<long> idSet)
         {
-            return ExportWord(excelFileName, templateFileName, SGLinq.Where(design.Cache.ListTeacher(), x => idSet.Contains(x.AutoId)), typeof(EnVCTeacher));
+            return ExportWord(fileName, templateFileName, SGLinq.Where(design.Cache.ListTeacher(), x => idSet.Contains(x.AutoId)), typeof(EnVCTeacher));
         }
 
         /// <summary>
