@@ -157,14 +157,14 @@ namespace Evrinia.SimpleVC.Drawing
                         DayOfWeekBorder[day + 1] = borderCell;
                     }
 
-            // Despite its name, this becomes true after the first non-empty part of day. A
-            // separator row is therefore added before every non-empty part except the first.
+            // This becomes true after the first non-empty part of day. A separator row is
+            // therefore added before every non-empty part except the first.
             // Example: parts with 4 and 4 periods give 3 + 12 + 1 + 12 = 28 units.
-            bool isFirst = false;
+            bool afterFirst = false;
             for (int section = 0; section < 4; section++)
                 if (solution.SectionSizeArr[section] > 0)
                 {
-                    if (isFirst)
+                    if (afterFirst)
                     {
                         // The separator spans every day column and is one unit tall.
                         borderCell = new BorderCellDirect()
@@ -200,7 +200,7 @@ namespace Evrinia.SimpleVC.Drawing
 
                         SectionCellCount += cRate;
                     }
-                    isFirst = true;
+                    afterFirst = true;
                 }
 
         }
