@@ -98,7 +98,7 @@ namespace Evrinia.SimpleVC.Drawing
                 Clm = DayOfWeekCellCount - 1,
                 Row = 0,
                 Wdh = 1,
-                Hgh = 3
+                Hgh = cRate
             };
             DayOfWeekBorder[0] = borderCell;
             // In this mode day and day+7 go to neighbouring slots (day*2+1 and day*2+2), so each
@@ -116,7 +116,7 @@ namespace Evrinia.SimpleVC.Drawing
                             Clm = DayOfWeekCellCount - 1,
                             Row = 0,
                             Wdh = 1,
-                            Hgh = 3,
+                            Hgh = cRate,
                             Day = day
                         };
                         borderCell.Border.Text = VcTime.DayToText(day, solution.Value.RecycleMode);
@@ -131,7 +131,7 @@ namespace Evrinia.SimpleVC.Drawing
                             Clm = DayOfWeekCellCount - 1,
                             Row = 0,
                             Wdh = 1,
-                            Hgh = 3,
+                            Hgh = cRate,
                             Day = day + 7
                         };
                         borderCell.Border.Text = VcTime.DayToText(day + 7, solution.Value.RecycleMode);
@@ -150,7 +150,7 @@ namespace Evrinia.SimpleVC.Drawing
                             Clm = DayOfWeekCellCount - 1,
                             Row = 0,
                             Wdh = 1,
-                            Hgh = 3,
+                            Hgh = cRate,
                             Day = day
                         };
                         borderCell.Border.Text = VcTime.DayToText(day, solution.Value.RecycleMode);
@@ -187,7 +187,7 @@ namespace Evrinia.SimpleVC.Drawing
                             Clm = 0,
                             Row = SectionCellCount,
                             Wdh = 1,
-                            Hgh = 3,
+                            Hgh = cRate,
                             Section = secNo
                         };
                         // Only the first period of a part shows the part's name; the later ones
