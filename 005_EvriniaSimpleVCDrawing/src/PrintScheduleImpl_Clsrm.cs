@@ -53,13 +53,11 @@ namespace Evrinia.SimpleVC.Drawing
 
             // --- --- ---
             var gridDraw = new ScheduleGrid<PrtMatterCellClsrm>(this.Data.Solution.Value, Config.SectionsOrderIsColumn, new dlgNewBorderCell(GetNewBorderCell), new dlgNewScheduleCell(GetNewMatterCell));
-            PrtMatterCellClsrm cell;
             ViewSquadLesson lsn;
             // This first pass only fills each cell's text from the schedule slot at its own Time.
             // Drawing waits until gridDraw.Rect is set.
-            foreach (var pcell in gridDraw.EachCell())
+            foreach (var cell in gridDraw.EachCell())
             {
-                cell = pcell;
                 lsn = this.Data.Schedule[cell.Time];
                 // "\r\n" puts each part of the lesson text on its own line inside the cell.
                 cell.Text = ViewEntityBuilder.BuildText(lsn, typeof(EnVCClassroom), Config, "\r\n");
@@ -72,13 +70,12 @@ namespace Evrinia.SimpleVC.Drawing
             height = height > rect.Width ? rect.Width : height;
             gridDraw.Rect = new Rectangle(rect.Left, rect.Top + top, rect.Width, height);
             // Draw
-            foreach (var cell2 in gridDraw.EachBorderCell())
-                (cell2 as PrtBorderCell).Draw(graphics);
+            foreach (var cell in gridDraw.EachBorderCell())
+                (cell as PrtBorderCell).Draw(graphics);
             // Matter cells are drawn after all border cells so their text lies over the border
             // lines.
-            foreach (var pcell in gridDraw.EachCell())
+            foreach (var cell in gridDraw.EachCell())
             {
-                cell = pcell;
                 cell.Draw(graphics);
             }
         }

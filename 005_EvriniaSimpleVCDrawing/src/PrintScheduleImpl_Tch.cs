@@ -56,13 +56,11 @@ namespace Evrinia.SimpleVC.Drawing
                 graphics.DrawString(tchName, font, brush, headerRect, DrawComm.PrintTextFormat);
             // --- --- ---
             var gridDraw = new ScheduleGrid<PrtMatterCellTch>(this.Data.Solution.Value, Config.SectionsOrderIsColumn, new dlgNewBorderCell(GetNewBorderCell), new dlgNewScheduleCell(GetNewMatterCell));
-            PrtMatterCellTch cell;
             ViewSquadLesson lsn;
             // This first pass only fills each cell's text from the schedule slot at its own Time.
             // Drawing waits until gridDraw.Rect is set.
-            foreach (var pcell in gridDraw.EachCell())
+            foreach (var cell in gridDraw.EachCell())
             {
-                cell = pcell;
                 lsn = this.Data.Schedule[cell.Time];
                 // "\r\n" puts each part of the lesson text on its own line inside the cell.
                 cell.Text = ViewEntityBuilder.BuildText(lsn, typeof(EnVCTeacher), Config, "\r\n");
@@ -75,13 +73,12 @@ namespace Evrinia.SimpleVC.Drawing
             height = height > rect.Width ? rect.Width : height;
             gridDraw.Rect = new Rectangle(rect.Left, rect.Top + top, rect.Width, height);
             // Draw
-            foreach (var cell2 in gridDraw.EachBorderCell())
-                (cell2 as PrtBorderCell).Draw(graphics);
+            foreach (var cell in gridDraw.EachBorderCell())
+                (cell as PrtBorderCell).Draw(graphics);
             // Matter cells are drawn after all border cells so their text lies over the border
             // lines.
-            foreach (var pcell in gridDraw.EachCell())
+            foreach (var cell in gridDraw.EachCell())
             {
-                cell = pcell;
                 cell.Draw(graphics);
             }
         }
