@@ -107,7 +107,7 @@ namespace Evrinia.SimpleVC.Drawing
             get
             {
                 if (Grid == null) RuleGrid_Load(this, null);
-                List<VcTimeValue<AbsRule>> cells = new List<VcTimeValue<AbsRule>>();
+                List<VcTimeValue<AbsRule>> values = new List<VcTimeValue<AbsRule>>();
                 foreach ( RuleValueEditCell cell in Grid.EachCell())
                 {
                     // A value of 0 marks an empty slot; empty slots are left out of the list.
@@ -115,9 +115,9 @@ namespace Evrinia.SimpleVC.Drawing
                     VcTimeValue<AbsRule> v = new VcTimeValue<AbsRule>();
                     v.Time = cell.Time;
                     v.Value = cell.Value;
-                    cells.Add(v);
+                    values.Add(v);
                 }
-                return cells;
+                return values;
             }
             set
             {
