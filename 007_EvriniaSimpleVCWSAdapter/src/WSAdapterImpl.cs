@@ -114,11 +114,11 @@ namespace Evrinia.SimpleVC.WSAdapter
         /// sixth consecutive failure (count greater than 5), so a span of 60 stops heartbeats after
         /// about six minutes of errors.
         /// </summary>
-        private void OnTimerCall(object arts)
+        private void OnTimerCall(object state)
         {
             try
             {
-                EnServiceInfo ts = GetServiceInfo();
+                GetServiceInfo();
                 HeartbeatErrCount = 0;
             }
             catch
@@ -127,7 +127,7 @@ namespace Evrinia.SimpleVC.WSAdapter
                 if (HeartbeatErrCount > 5)
                 {
                     // The timer that called, not one that a later login started.
-                    ((Timer)arts).Dispose();
+                    ((Timer)state).Dispose();
                 }
             }
         }
@@ -140,10 +140,10 @@ namespace Evrinia.SimpleVC.WSAdapter
         public KeyText<bool> ReLogin()
         {
             EndHeartbeat();
-            KeyText<EnLoginResult> ts = UserMng.Login(NowLoginName, NowPassword);
-            if (ts.Key != null && ts.Key.User != null)
+            KeyText<EnLoginResult> result = UserMng.Login(NowLoginName, NowPassword);
+            if (result.Key != null && result.Key.User != null)
                 StartHeartbeat();
-            return new KeyText<bool>(ts.Key != null, ts.Text);
+            return new KeyText<bool>(result.Key != null, result.Text);
         }
 
         internal void StartHeartbeat()
@@ -177,14 +177,14 @@ namespace Evrinia.SimpleVC.WSAdapter
         {
             Logout();
             EndHeartbeat();
-            KeyText<EnLoginResult> ts = UserMng.Login(loginName, password);
-            if (ts.Key != null && ts.Key.User != null)
+            KeyText<EnLoginResult> result = UserMng.Login(loginName, password);
+            if (result.Key != null && result.Key.User != null)
             {
                 NowLoginName = loginName;
                 NowPassword = password;
                 StartHeartbeat();
             }
-            return ts;
+            return result;
         }
 
         public void Logout()
