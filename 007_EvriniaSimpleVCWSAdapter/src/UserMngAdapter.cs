@@ -50,23 +50,23 @@ namespace Evrinia.SimpleVC.WSAdapter
             // which client made the request.
             var pClientAppInfo = LocalRemote.Convert<EnClientAppInfo, UserMngRef.EnClientAppInfo>(ThisModule.ClientAppInfo);
             var pUser = LocalRemote.Convert<EnEMUser, UserMngRef.EnEMUser>(value);
-            var v = GetSvc().UserRegister(pUser, pClientAppInfo);
-            return LocalRemote.Convert<UserMngRef.KeyTextOfEnEMUser, KeyText<EnEMUser>>(v);
+            var ret = GetSvc().UserRegister(pUser, pClientAppInfo);
+            return LocalRemote.Convert<UserMngRef.KeyTextOfEnEMUser, KeyText<EnEMUser>>(ret);
         }
 
         public KeyText<bool> AddUserInfoModifyRequest(EnEMUserInfoModifyRequest value)
         {
             var pValue = LocalRemote.Convert<EnEMUserInfoModifyRequest, UserMngRef.EnEMUserInfoModifyRequest>(value);
-            var v = GetSvc().ModifyUserInfo(pValue);
-            return LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(v);
+            var ret = GetSvc().ModifyUserInfo(pValue);
+            return LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(ret);
         }
 
         public KeyText<bool> ModifyUserPassword(EnEMUser user, string oldValue, string newValue)
         {
             // Only the old and new passwords are sent; the user argument is not passed, so the
             // service decides whose password changes.
-            var v = GetSvc().ModifyUserPassword(oldValue, newValue);
-            var result = LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(v);
+            var ret = GetSvc().ModifyUserPassword(oldValue, newValue);
+            var result = LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(ret);
             // A reconnect (ReLogin) must log in with the new password.
             if (result.Key) ThisModule.NowPassword = newValue;
             return result;
@@ -75,10 +75,9 @@ namespace Evrinia.SimpleVC.WSAdapter
         public KeyText<System.Collections.Generic.IList<ViewEMUser>> QueryUser(TorsaRen.Framework.Criterion.WhereList where)
         {
             // The where list is flattened to a string because the service takes the query as text.
-            var wS = TorsaRen.Framework.Criterion.WhereListApply.ListToString(where);
-            var v = GetSvc().QueryUser(wS);
-            var v2 = LocalRemote.Convert<UserMngRef.KeyTextOfListOfViewEMUser, KeyText<System.Collections.Generic.IList<ViewEMUser>>>(v);
-            return v2;
+            var whereText = TorsaRen.Framework.Criterion.WhereListApply.ListToString(where);
+            var ret = GetSvc().QueryUser(whereText);
+            return LocalRemote.Convert<UserMngRef.KeyTextOfListOfViewEMUser, KeyText<System.Collections.Generic.IList<ViewEMUser>>>(ret);
         }
 
         public string GetUserName(string loginId)
@@ -88,20 +87,20 @@ namespace Evrinia.SimpleVC.WSAdapter
 
         internal KeyText<EnLoginResult> Login(string loginId, string password)
         {
-            UserMngRef.EnLoginResult v0;
+            UserMngRef.EnLoginResult ret;
             try
             {
                 var clientAppInfo = LocalRemote.Convert<EnClientAppInfo, UserMngRef.EnClientAppInfo>(ThisModule.ClientAppInfo);
-                v0 = GetSvc().Login(loginId, password, clientAppInfo);
+                ret = GetSvc().Login(loginId, password, clientAppInfo);
             }
             catch (System.Exception ex)
             {
                 // A failed login call is returned as a null result carrying the exception message
                 // instead of being thrown, so callers must check the key for null.
-                return new KeyText<EnLoginResult>((EnLoginResult)null, ex.Message);
+                return new KeyText<EnLoginResult>(null, ex.Message);
             }
-            var v = LocalRemote.Convert<UserMngRef.EnLoginResult, EnLoginResult>(v0);
-            return new KeyText<EnLoginResult>(v);
+            var result = LocalRemote.Convert<UserMngRef.EnLoginResult, EnLoginResult>(ret);
+            return new KeyText<EnLoginResult>(result);
         }
 
         internal void Logout()
@@ -117,16 +116,15 @@ namespace Evrinia.SimpleVC.WSAdapter
 
         internal EnServiceInfo GetServiceInfo()
         {
-            var v0 = GetSvc().GetServiceInfo();
-            var v = LocalRemote.Convert<UserMngRef.EnServiceInfo, EnServiceInfo>(v0);
-            return v;
+            var ret = GetSvc().GetServiceInfo();
+            return LocalRemote.Convert<UserMngRef.EnServiceInfo, EnServiceInfo>(ret);
         }
 
         public KeyText<bool> AnswerMessage(Evrinia.K12EM.Model.EnEMTSMessage value)
         {
             var pValue = LocalRemote.Convert<EnEMTSMessage, UserMngRef.EnEMTSMessage>(value);
-            var v = GetSvc().AnswerTSMessage(pValue);
-            return LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(v);
+            var ret = GetSvc().AnswerTSMessage(pValue);
+            return LocalRemote.Convert<UserMngRef.KeyTextOfBoolean, KeyText<bool>>(ret);
         }
 
         public void WriteVCSolutionBizLog(int userEventId, long solutionId, bool isSuccessfulEvent, string eventContent)
