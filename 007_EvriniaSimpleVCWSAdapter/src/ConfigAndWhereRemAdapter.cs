@@ -73,10 +73,10 @@ namespace Evrinia.SimpleVC.WSAdapter {
         /// 将一组配置项，加载到一个配置对象中
         /// </summary>
         public TorsaRen.Framework.Config.IConfig GetConfig(string userId) {
-            var wrBuf = new TorsaRen.Framework.Config.ConfigBuf(new TorsaRen.Framework.Config.ConfigImpl(this, userId));
+            var configBuf = new TorsaRen.Framework.Config.ConfigBuf(new TorsaRen.Framework.Config.ConfigImpl(this, userId));
             var items = ThisModule.DataPacket.ListConfigItems(userId);
-            wrBuf.LoadItems(items);
-            return wrBuf;
+            configBuf.LoadItems(items);
+            return configBuf;
         }
 
         /// <summary>
@@ -92,8 +92,7 @@ namespace Evrinia.SimpleVC.WSAdapter {
         #region ===其他==========
         public IList<TorsaRen.Framework.Config.ConfigItem> ListConfigItems(string userId) {
             var items = GetSvc().ListConfigItems(userId);
-            var ret = LocalRemote.ToList<Evrinia.SimpleVC.WSAdapter.ConfigAndWhereRemRef.ConfigItem, TorsaRen.Framework.Config.ConfigItem>(items);
-            return ret;
+            return LocalRemote.ToList<Evrinia.SimpleVC.WSAdapter.ConfigAndWhereRemRef.ConfigItem, TorsaRen.Framework.Config.ConfigItem>(items);
         }
 
         public IList<TorsaRen.Framework.Criterion.WhereRemItem> ListWhereRemItems(string userId) {

@@ -41,22 +41,19 @@ namespace Evrinia.SimpleVC.WSAdapter
 			// then converts the reply back to a local KeyText.
 			var local2remote = LocalRemote.Convert<Model.EnVCTeacher, EnVCTeacher>(value);
 			var resp = GetSvc().Add(local2remote);
-			var result = LocalRemote.Convert<KeyTextOfEnVCTeacher, KeyText<Model.EnVCTeacher>>(resp);
-			return result;
+			return LocalRemote.Convert<KeyTextOfEnVCTeacher, KeyText<Model.EnVCTeacher>>(resp);
 		}
 		public KeyText<bool> Remove(Model.EnVCTeacher value)
 		{
 			var local2remote = LocalRemote.Convert<Model.EnVCTeacher, EnVCTeacher>(value);
 			var resp = GetSvc().Remove(local2remote);
-			var result = LocalRemote.Convert<KeyTextOfBoolean, KeyText<bool>>(resp);
-			return result;
+			return LocalRemote.Convert<KeyTextOfBoolean, KeyText<bool>>(resp);
 		}
 		public KeyText<bool> Modify(Model.EnVCTeacher value)
 		{
 			var local2remote = LocalRemote.Convert<Model.EnVCTeacher, EnVCTeacher>(value);
 			var resp = GetSvc().Modify(local2remote);
-			var result = LocalRemote.Convert<KeyTextOfBoolean, KeyText<bool>>(resp);
-			return result;
+			return LocalRemote.Convert<KeyTextOfBoolean, KeyText<bool>>(resp);
 		}
 	}
 }
