@@ -44,28 +44,27 @@ namespace Evrinia.SimpleVC.WSAdapter {
         /// <returns></returns>
         public KeyValue<VcWebPublishResultKind, DataContainerSln_Publish> GetSolutionData_Publish(long solutionId, string publishKey, string tempKey, bool isRefreshBuf)
         {
-            WSAdapter.SimpleVC4SlnPublishRef.KeyValueOfVcWebPublishResultKindArrayOfByte rs = null;
+            WSAdapter.SimpleVC4SlnPublishRef.KeyValueOfVcWebPublishResultKindArrayOfByte reply = null;
             try
             {
-                rs = GetSvc().GetSolutionDataStream_Publish(solutionId, publishKey, tempKey, isRefreshBuf);
-                if (rs.Key == WSAdapter.SimpleVC4SlnPublishRef.VcWebPublishResultKind.IsEnabled)
+                reply = GetSvc().GetSolutionDataStream_Publish(solutionId, publishKey, tempKey, isRefreshBuf);
+                if (reply.Key == WSAdapter.SimpleVC4SlnPublishRef.VcWebPublishResultKind.IsEnabled)
                 {
-                    var data = ExGZip.DeserializeObject(rs.Value) as DataContainerSln_Publish;
+                    var data = ExGZip.DeserializeObject(reply.Value) as DataContainerSln_Publish;
                     return new KeyValue<VcWebPublishResultKind, DataContainerSln_Publish>(VcWebPublishResultKind.IsEnabled, data);
                 }
                 else
-                    rs = new WSAdapter.SimpleVC4SlnPublishRef.KeyValueOfVcWebPublishResultKindArrayOfByte() { Key = rs.Key };
+                    reply = new WSAdapter.SimpleVC4SlnPublishRef.KeyValueOfVcWebPublishResultKindArrayOfByte() { Key = reply.Key };
             }
             catch
             {
                 return new KeyValue<VcWebPublishResultKind, DataContainerSln_Publish>(VcWebPublishResultKind.OtherErr, null);
             }
-            if (rs.Value == null || rs.Key != WSAdapter.SimpleVC4SlnPublishRef.VcWebPublishResultKind.IsEnabled)
-                return new KeyValue<VcWebPublishResultKind, DataContainerSln_Publish>(LocalRemote.ConvertEnum<WSAdapter.SimpleVC4SlnPublishRef.VcWebPublishResultKind, VcWebPublishResultKind>(rs.Key), null);
+            if (reply.Value == null || reply.Key != WSAdapter.SimpleVC4SlnPublishRef.VcWebPublishResultKind.IsEnabled)
+                return new KeyValue<VcWebPublishResultKind, DataContainerSln_Publish>(LocalRemote.ConvertEnum<WSAdapter.SimpleVC4SlnPublishRef.VcWebPublishResultKind, VcWebPublishResultKind>(reply.Key), null);
             else
             {
-                var ret = LocalRemote.Convert<WSAdapter.SimpleVC4SlnPublishRef.KeyValueOfVcWebPublishResultKindArrayOfByte, KeyValue<VcWebPublishResultKind, DataContainerSln_Publish>>(rs);
-                return ret;
+                return LocalRemote.Convert<WSAdapter.SimpleVC4SlnPublishRef.KeyValueOfVcWebPublishResultKindArrayOfByte, KeyValue<VcWebPublishResultKind, DataContainerSln_Publish>>(reply);
             }
         }
         #endregion
