@@ -54,19 +54,19 @@ namespace Evrinia.SimpleVC.WSAdapter {
         public KeyText<bool> SetEntityRule(ISlnEntity entity, IList<VcTimeValue<AbsRule>> values)
         {
             if (entity.AutoId == 0) throw new Exception("无Id的实体不能保存规则");
-            var vtvs = LocalRemote.ToArray<VcTimeValue<AbsRule>,
+            var rules = LocalRemote.ToArray<VcTimeValue<AbsRule>,
                 Evrinia.SimpleVC.WSAdapter.RuleValueMngRef.VcTimeValueOfAbsRule>(values);
-            var ret = GetSvc().SetEntityRule(entity.SolutionId, entity.GetType().Name, entity.AutoId, vtvs);
+            var ret = GetSvc().SetEntityRule(entity.SolutionId, entity.GetType().Name, entity.AutoId, rules);
             return LocalRemote.Convert<
                 WSAdapter.RuleValueMngRef.KeyTextOfBoolean, KeyText<bool>>(ret);
         }
 
         public void SetLessonKindRule(EnVCSolution solution, LessonKind lessonKind, IList<VcTimeValue<AbsRule>> values)
         {
-            var lastRules = LocalRemote.ToArray<VcTimeValue<AbsRule>,
+            var rules = LocalRemote.ToArray<VcTimeValue<AbsRule>,
                 Evrinia.SimpleVC.WSAdapter.RuleValueMngRef.VcTimeValueOfAbsRule>(values);
             GetSvc().SetLessonKindRule(solution.AutoId,
-                LocalRemote.ConvertEnum<Evrinia.SimpleVC.Model.LessonKind, Evrinia.SimpleVC.WSAdapter.RuleValueMngRef.LessonKind>(lessonKind), lastRules);
+                LocalRemote.ConvertEnum<Evrinia.SimpleVC.Model.LessonKind, Evrinia.SimpleVC.WSAdapter.RuleValueMngRef.LessonKind>(lessonKind), rules);
         }
         #endregion
     }
