@@ -107,8 +107,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 AddSpecialLsnCompletedEventHandler current = this.addSpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    AddSpecialLsnCompletedEventHandler vv = ((AddSpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.addSpecialLsnCompletedHandler, vv, previous);
+                    AddSpecialLsnCompletedEventHandler combined = ((AddSpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addSpecialLsnCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -117,8 +117,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 AddSpecialLsnCompletedEventHandler current = this.addSpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    AddSpecialLsnCompletedEventHandler vv = ((AddSpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.addSpecialLsnCompletedHandler, vv, previous);
+                    AddSpecialLsnCompletedEventHandler remaining = ((AddSpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addSpecialLsnCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -131,8 +131,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 ModifySpecialLsnCompletedEventHandler current = this.modifySpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    ModifySpecialLsnCompletedEventHandler vv = ((ModifySpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.modifySpecialLsnCompletedHandler, vv, previous);
+                    ModifySpecialLsnCompletedEventHandler combined = ((ModifySpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.modifySpecialLsnCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -141,8 +141,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 ModifySpecialLsnCompletedEventHandler current = this.modifySpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    ModifySpecialLsnCompletedEventHandler vv = ((ModifySpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.modifySpecialLsnCompletedHandler, vv, previous);
+                    ModifySpecialLsnCompletedEventHandler remaining = ((ModifySpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.modifySpecialLsnCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -155,8 +155,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 DeleteSpecialLsnCompletedEventHandler current = this.deleteSpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    DeleteSpecialLsnCompletedEventHandler vv = ((DeleteSpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSpecialLsnCompletedHandler, vv, previous);
+                    DeleteSpecialLsnCompletedEventHandler combined = ((DeleteSpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSpecialLsnCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -165,8 +165,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 DeleteSpecialLsnCompletedEventHandler current = this.deleteSpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    DeleteSpecialLsnCompletedEventHandler vv = ((DeleteSpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSpecialLsnCompletedHandler, vv, previous);
+                    DeleteSpecialLsnCompletedEventHandler remaining = ((DeleteSpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.deleteSpecialLsnCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -179,8 +179,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetGradeFixedLessonCompletedEventHandler current = this.setGradeFixedLessonCompletedHandler;
                 do {
                     previous = current;
-                    SetGradeFixedLessonCompletedEventHandler vv = ((SetGradeFixedLessonCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeFixedLessonCompletedHandler, vv, previous);
+                    SetGradeFixedLessonCompletedEventHandler combined = ((SetGradeFixedLessonCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeFixedLessonCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -189,8 +189,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetGradeFixedLessonCompletedEventHandler current = this.setGradeFixedLessonCompletedHandler;
                 do {
                     previous = current;
-                    SetGradeFixedLessonCompletedEventHandler vv = ((SetGradeFixedLessonCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeFixedLessonCompletedHandler, vv, previous);
+                    SetGradeFixedLessonCompletedEventHandler remaining = ((SetGradeFixedLessonCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeFixedLessonCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -203,8 +203,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 TimeAppointed_CommonLessonCompletedEventHandler current = this.timeAppointedCommonLessonCompletedHandler;
                 do {
                     previous = current;
-                    TimeAppointed_CommonLessonCompletedEventHandler vv = ((TimeAppointed_CommonLessonCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.timeAppointedCommonLessonCompletedHandler, vv, previous);
+                    TimeAppointed_CommonLessonCompletedEventHandler combined = ((TimeAppointed_CommonLessonCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.timeAppointedCommonLessonCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -213,8 +213,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 TimeAppointed_CommonLessonCompletedEventHandler current = this.timeAppointedCommonLessonCompletedHandler;
                 do {
                     previous = current;
-                    TimeAppointed_CommonLessonCompletedEventHandler vv = ((TimeAppointed_CommonLessonCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.timeAppointedCommonLessonCompletedHandler, vv, previous);
+                    TimeAppointed_CommonLessonCompletedEventHandler remaining = ((TimeAppointed_CommonLessonCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.timeAppointedCommonLessonCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -227,8 +227,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 AppointLessonTeacherCompletedEventHandler current = this.appointLessonTeacherCompletedHandler;
                 do {
                     previous = current;
-                    AppointLessonTeacherCompletedEventHandler vv = ((AppointLessonTeacherCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonTeacherCompletedHandler, vv, previous);
+                    AppointLessonTeacherCompletedEventHandler combined = ((AppointLessonTeacherCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonTeacherCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -237,8 +237,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 AppointLessonTeacherCompletedEventHandler current = this.appointLessonTeacherCompletedHandler;
                 do {
                     previous = current;
-                    AppointLessonTeacherCompletedEventHandler vv = ((AppointLessonTeacherCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonTeacherCompletedHandler, vv, previous);
+                    AppointLessonTeacherCompletedEventHandler remaining = ((AppointLessonTeacherCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonTeacherCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -251,8 +251,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 AppointLessonClassroomCompletedEventHandler current = this.appointLessonClassroomCompletedHandler;
                 do {
                     previous = current;
-                    AppointLessonClassroomCompletedEventHandler vv = ((AppointLessonClassroomCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonClassroomCompletedHandler, vv, previous);
+                    AppointLessonClassroomCompletedEventHandler combined = ((AppointLessonClassroomCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonClassroomCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -261,8 +261,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 AppointLessonClassroomCompletedEventHandler current = this.appointLessonClassroomCompletedHandler;
                 do {
                     previous = current;
-                    AppointLessonClassroomCompletedEventHandler vv = ((AppointLessonClassroomCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonClassroomCompletedHandler, vv, previous);
+                    AppointLessonClassroomCompletedEventHandler remaining = ((AppointLessonClassroomCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.appointLessonClassroomCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -275,8 +275,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 ModifyLessonActStateAndTimeCompletedEventHandler current = this.modifyLessonActStateAndTimeCompletedHandler;
                 do {
                     previous = current;
-                    ModifyLessonActStateAndTimeCompletedEventHandler vv = ((ModifyLessonActStateAndTimeCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeCompletedHandler, vv, previous);
+                    ModifyLessonActStateAndTimeCompletedEventHandler combined = ((ModifyLessonActStateAndTimeCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -285,8 +285,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 ModifyLessonActStateAndTimeCompletedEventHandler current = this.modifyLessonActStateAndTimeCompletedHandler;
                 do {
                     previous = current;
-                    ModifyLessonActStateAndTimeCompletedEventHandler vv = ((ModifyLessonActStateAndTimeCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeCompletedHandler, vv, previous);
+                    ModifyLessonActStateAndTimeCompletedEventHandler remaining = ((ModifyLessonActStateAndTimeCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -299,8 +299,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 ModifyLessonActStateAndTime_GZipCompletedEventHandler current = this.modifyLessonActStateAndTimeGZipCompletedHandler;
                 do {
                     previous = current;
-                    ModifyLessonActStateAndTime_GZipCompletedEventHandler vv = ((ModifyLessonActStateAndTime_GZipCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeGZipCompletedHandler, vv, previous);
+                    ModifyLessonActStateAndTime_GZipCompletedEventHandler combined = ((ModifyLessonActStateAndTime_GZipCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeGZipCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -309,8 +309,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 ModifyLessonActStateAndTime_GZipCompletedEventHandler current = this.modifyLessonActStateAndTimeGZipCompletedHandler;
                 do {
                     previous = current;
-                    ModifyLessonActStateAndTime_GZipCompletedEventHandler vv = ((ModifyLessonActStateAndTime_GZipCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeGZipCompletedHandler, vv, previous);
+                    ModifyLessonActStateAndTime_GZipCompletedEventHandler remaining = ((ModifyLessonActStateAndTime_GZipCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.modifyLessonActStateAndTimeGZipCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -323,8 +323,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetSquadHeadTchCompletedEventHandler current = this.setSquadHeadTchCompletedHandler;
                 do {
                     previous = current;
-                    SetSquadHeadTchCompletedEventHandler vv = ((SetSquadHeadTchCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setSquadHeadTchCompletedHandler, vv, previous);
+                    SetSquadHeadTchCompletedEventHandler combined = ((SetSquadHeadTchCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setSquadHeadTchCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -333,8 +333,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetSquadHeadTchCompletedEventHandler current = this.setSquadHeadTchCompletedHandler;
                 do {
                     previous = current;
-                    SetSquadHeadTchCompletedEventHandler vv = ((SetSquadHeadTchCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setSquadHeadTchCompletedHandler, vv, previous);
+                    SetSquadHeadTchCompletedEventHandler remaining = ((SetSquadHeadTchCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setSquadHeadTchCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -347,8 +347,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetGradeLessonCompletedEventHandler current = this.setGradeLessonCompletedHandler;
                 do {
                     previous = current;
-                    SetGradeLessonCompletedEventHandler vv = ((SetGradeLessonCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeLessonCompletedHandler, vv, previous);
+                    SetGradeLessonCompletedEventHandler combined = ((SetGradeLessonCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeLessonCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -357,8 +357,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetGradeLessonCompletedEventHandler current = this.setGradeLessonCompletedHandler;
                 do {
                     previous = current;
-                    SetGradeLessonCompletedEventHandler vv = ((SetGradeLessonCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeLessonCompletedHandler, vv, previous);
+                    SetGradeLessonCompletedEventHandler remaining = ((SetGradeLessonCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setGradeLessonCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
@@ -371,8 +371,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetSpecialLsnCompletedEventHandler current = this.setSpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    SetSpecialLsnCompletedEventHandler vv = ((SetSpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setSpecialLsnCompletedHandler, vv, previous);
+                    SetSpecialLsnCompletedEventHandler combined = ((SetSpecialLsnCompletedEventHandler)(System.Delegate.Combine(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setSpecialLsnCompletedHandler, combined, previous);
                 }
                 while ((current != previous));
             }
@@ -381,8 +381,8 @@ namespace Evrinia.SimpleVC.WSAdapter.LessonMngRef {
                 SetSpecialLsnCompletedEventHandler current = this.setSpecialLsnCompletedHandler;
                 do {
                     previous = current;
-                    SetSpecialLsnCompletedEventHandler vv = ((SetSpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.setSpecialLsnCompletedHandler, vv, previous);
+                    SetSpecialLsnCompletedEventHandler remaining = ((SetSpecialLsnCompletedEventHandler)(System.Delegate.Remove(previous, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setSpecialLsnCompletedHandler, remaining, previous);
                 }
                 while ((current != previous));
             }
