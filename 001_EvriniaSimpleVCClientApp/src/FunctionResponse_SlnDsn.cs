@@ -30,12 +30,12 @@ namespace Evrinia.SimpleVC.ClientApp
                         if (WinFmApp.BizLogic.ScheduleDesign.VcEngine != null && WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified)
                         {
                             // Yes saves, Cancel aborts, No replaces the plan without saving.
-                            DialogResult a2 = ExUI.ConfirmYesNoCancel(
+                            DialogResult answer = ExUI.ConfirmYesNoCancel(
                                 "方案 " + WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + " 的课表已经改变，是否保存？"
                             );
-                            if (a2 == DialogResult.Yes)
+                            if (answer == DialogResult.Yes)
                                 WinFmApp.BizLogic.ScheduleDesign.VcEngine.Save();
-                            else if (a2 == DialogResult.Cancel)
+                            else if (answer == DialogResult.Cancel)
                                 return;
                         }
 
@@ -74,12 +74,12 @@ namespace Evrinia.SimpleVC.ClientApp
                                 // OK, leaves the loaded timetable and its pending edits untouched.
                                 if (WinFmApp.BizLogic.ScheduleDesign.VcEngine != null && WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified)
                                 {
-                                    DialogResult a = ExUI.ConfirmYesNoCancel(
+                                    DialogResult answer = ExUI.ConfirmYesNoCancel(
                                         "方案 " + WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + " 的课表已经改变，是否保存？"
                                     );
-                                    if (a == DialogResult.Yes)
+                                    if (answer == DialogResult.Yes)
                                         WinFmApp.BizLogic.ScheduleDesign.VcEngine.Save();
-                                    else if (a == DialogResult.Cancel)
+                                    else if (answer == DialogResult.Cancel)
                                         return;
                                 }
                                 WinFmApp.BizLogic.ScheduleDesign.OpenSolution(form.Value);
@@ -98,9 +98,9 @@ namespace Evrinia.SimpleVC.ClientApp
                             // modification. This case reads NowSolution without a null check, so
                             // it expects a plan to be open.
                             form.Value.UserId = WinFmApp.BizLogic.LoginInfo.User.AutoId;
-                            KeyText<bool> a = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.ModifySolution_Schedule(form.Value);
-                            if (!a.Key)
-                                ExUI.ShowErrInfo("修改排课方案失败, 信息: " + a.Text);
+                            KeyText<bool> result = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.ModifySolution_Schedule(form.Value);
+                            if (!result.Key)
+                                ExUI.ShowErrInfo("修改排课方案失败, 信息: " + result.Text);
                         }
                         break;
                     }
@@ -116,10 +116,10 @@ namespace Evrinia.SimpleVC.ClientApp
                         // lesson acts. Unsaved edits therefore go into the new plan, while the
                         // source plan keeps its unsaved state. This case assumes both NowSolution
                         // and VcEngine are non-null.
-                        IList<EnVCLessonActEgn> tmpLsn = WinFmApp.BizLogic.ScheduleDesign.VcEngine.GetModifiedActs();
+                        IList<EnVCLessonActEgn> modifiedActs = WinFmApp.BizLogic.ScheduleDesign.VcEngine.GetModifiedActs();
                         List<EnVCLessonAct> lsn = new List<EnVCLessonAct>();
-                        foreach (EnVCLessonActEgn act in tmpLsn)
-                            lsn.Add((EnVCLessonAct)act);
+                        foreach (EnVCLessonActEgn act in modifiedActs)
+                            lsn.Add(act);
 
                         // On failure the result's Key is null and Text carries the reason. On
                         // success Key is the new plan, which is either opened at once or only
@@ -317,8 +317,8 @@ namespace Evrinia.SimpleVC.ClientApp
                 //==============================================================
                 case 6001:
                     //查看课表
-                    ScheduleFm form1 = new ScheduleFm();
-                    form1.ShowDialog();
+                    ScheduleFm scheduleFm = new ScheduleFm();
+                    scheduleFm.ShowDialog();
                     break;
                 case 6003:
                     //锁定课表
@@ -355,11 +355,11 @@ namespace Evrinia.SimpleVC.ClientApp
                         if (string.IsNullOrEmpty(fileName))
                             break;
 
-                        KeyText<bool> a = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.ExportSolution_Excel(fileName);
-                        if (a.Key)
+                        KeyText<bool> result = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.ExportSolution_Excel(fileName);
+                        if (result.Key)
                             ExUI.ShowInfo("成功导出课表到文件 " + fileName + "，\r\n导出的课表格式适合通过邮件合并灵活打印，具体操作见网站上邮件合并操作手册");
                         else
-                            ExUI.ShowErrInfo("导出课表失败, 信息: " + a.Text);
+                            ExUI.ShowErrInfo("导出课表失败, 信息: " + result.Text);
                     }
                     break;
                 case 7004:
@@ -422,19 +422,19 @@ namespace Evrinia.SimpleVC.ClientApp
         /// </summary>
         public static void PrintSomeSqd()
         {
-            BaseDataSelect.TreeMultiSltFm_Squad form2 = new BaseDataSelect.TreeMultiSltFm_Squad();
-            if (form2.ShowDialog() != DialogResult.OK || form2.Values.Count == 0)
+            BaseDataSelect.TreeMultiSltFm_Squad form = new BaseDataSelect.TreeMultiSltFm_Squad();
+            if (form.ShowDialog() != DialogResult.OK || form.Values.Count == 0)
                 return;
 
             // The selection may list the same class more than once. The AutoId set keeps only the
             // first, so each timetable prints once. For example, ids 5, 7, 5 produce two pages.
-            HashSet20<long> tmp = new HashSet20<long>();
+            HashSet20<long> printedIds = new HashSet20<long>();
             List<EntitySchedule<IViewEntity>> lst = new List<EntitySchedule<IViewEntity>>();
-            foreach (EnVCSquad s in form2.Values)
+            foreach (EnVCSquad s in form.Values)
             {
-                if (tmp.Contains(s.AutoId))
+                if (printedIds.Contains(s.AutoId))
                     continue;
-                tmp.Add(s.AutoId);
+                printedIds.Add(s.AutoId);
                 lst.Add(ScheduleV1.ScheduleFmComm.GetPrintSchedule(s));
             }
             // Only the print setup and the Print call are guarded. Errors raised while building
@@ -463,17 +463,17 @@ namespace Evrinia.SimpleVC.ClientApp
         /// </summary>
         public static void PrintSomeTch()
         {
-            BaseDataSelect.TreeMultiSltFm_Teacher form2 = new BaseDataSelect.TreeMultiSltFm_Teacher();
-            if (form2.ShowDialog() != DialogResult.OK || form2.Values.Count == 0)
+            BaseDataSelect.TreeMultiSltFm_Teacher form = new BaseDataSelect.TreeMultiSltFm_Teacher();
+            if (form.ShowDialog() != DialogResult.OK || form.Values.Count == 0)
                 return;
 
-            HashSet20<long> tmp = new HashSet20<long>();
+            HashSet20<long> printedIds = new HashSet20<long>();
             List<EntitySchedule<IViewEntity>> lst = new List<EntitySchedule<IViewEntity>>();
-            foreach (EnVCTeacher s in form2.Values)
+            foreach (EnVCTeacher s in form.Values)
             {
-                if (tmp.Contains(s.AutoId))
+                if (printedIds.Contains(s.AutoId))
                     continue;
-                tmp.Add(s.AutoId);
+                printedIds.Add(s.AutoId);
                 lst.Add(ScheduleV1.ScheduleFmComm.GetPrintSchedule(s));
             }
             try
