@@ -44,27 +44,27 @@ namespace Evrinia.SimpleVC.ClientApp
 
                 // Codes 10001 to 10003 open modal user dialogs with no follow-up action.
                 case 10001:
-                    var form3 = new UserInfoViewFm();
-                    form3.ShowDialog();
+                    var userInfoViewFm = new UserInfoViewFm();
+                    userInfoViewFm.ShowDialog();
                     return;
                 case 10002:
-                    var form4 = new UserInfoModifyFm();
-                    form4.ShowDialog();
+                    var userInfoModifyFm = new UserInfoModifyFm();
+                    userInfoModifyFm.ShowDialog();
                     return;
                 case 10003:
-                    UserPasswordModifyFm form5 = new UserPasswordModifyFm();
-                    form5.ShowDialog();
+                    UserPasswordModifyFm passwordModifyFm = new UserPasswordModifyFm();
+                    passwordModifyFm.ShowDialog();
                     return;
                 case 10004:
-                    ConfigFm_Schedule form1 = new ConfigFm_Schedule();
+                    ConfigFm_Schedule scheduleConfigFm = new ConfigFm_Schedule();
                     // Config is reloaded only when the dialog closes with OK. Cancel leaves the
                     // running config as it is.
-                    if (form1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (scheduleConfigFm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                     return;
                 case 10005:
-                    ConfigFm_Color form2 = new ConfigFm_Color();
-                    if (form2.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    ConfigFm_Color colorConfigFm = new ConfigFm_Color();
+                    if (colorConfigFm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                     return;
             }
