@@ -356,29 +356,24 @@ namespace Evrinia.SimpleVC.ClientApp
                 List<ViewFailLsnAct> eties = new List<ViewFailLsnAct>();
                 // Entries are appended grouped by cause, always in this order: teacher clash,
                 // classroom clash, estop, void time, double-lesson start time.
-                foreach (EnVCLessonActEgn eth in container.TchClashActList)
+                foreach (EnVCLessonActEgn act in container.TchClashActList)
                 {
-                    EnVCLessonActEgn act = eth;
                     eties.Add(new ViewFailLsnAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider, act) { FailedCause = FailedCause.TchClash });
                 }
-                foreach (EnVCLessonActEgn etc in container.ClsrmClashActList)
+                foreach (EnVCLessonActEgn act in container.ClsrmClashActList)
                 {
-                    EnVCLessonActEgn act = etc;
                     eties.Add(new ViewFailLsnAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider, act) { FailedCause = FailedCause.ClsrmClash });
                 }
-                foreach (EnVCLessonActEgn ete in container.EstopActList)
+                foreach (EnVCLessonActEgn act in container.EstopActList)
                 {
-                    EnVCLessonActEgn act = ete;
                     eties.Add(new ViewFailLsnAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider, act) { FailedCause = FailedCause.EstopAct });
                 }
-                foreach (EnVCLessonActEgn etd in container.TimeIsVoidActList)
+                foreach (EnVCLessonActEgn act in container.TimeIsVoidActList)
                 {
-                    EnVCLessonActEgn act = etd;
                     eties.Add(new ViewFailLsnAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider, act) { FailedCause = FailedCause.TimeIsVoidAct });
                 }
-                foreach (EnVCLessonActEgn ets in container.DblLsnStartTimeVoidActList)
+                foreach (EnVCLessonActEgn act in container.DblLsnStartTimeVoidActList)
                 {
-                    EnVCLessonActEgn act = ets;
                     eties.Add(new ViewFailLsnAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider, act) { FailedCause = FailedCause.DblLsnStartTime });
                 }
                 FailActBind.Binding(eties);
@@ -687,8 +682,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void UIMessageHandler_SlnExec(Message_UI message, object data)
         {
-            Message_UI mssg = message;
-            if (mssg == Message_UI.ModeChanged)
+            if (message == Message_UI.ModeChanged)
             {
                 DutyPage.Text = "待执行调代停补";
                 RefreshMainFmText();
@@ -782,39 +776,39 @@ namespace Evrinia.SimpleVC.ClientApp
             // Reads WinFmApp.BizLogic.Mode, so this must not run before BizLogic is assigned in
             // MainFm_Load. The flags below are set per mode first; the design-mode branch then
             // overrides the print items with whether a solution is open.
-            ClientBizLogicMode value = WinFmApp.BizLogic.Mode;
+            ClientBizLogicMode mode = WinFmApp.BizLogic.Mode;
 
-            PrintMMItem.Enabled = value != ClientBizLogicMode.None;
-            PrintPreviewMMItem.Enabled = value != ClientBizLogicMode.None;
-            PrintSomeMMItem.Enabled = value != ClientBizLogicMode.None;
+            PrintMMItem.Enabled = mode != ClientBizLogicMode.None;
+            PrintPreviewMMItem.Enabled = mode != ClientBizLogicMode.None;
+            PrintSomeMMItem.Enabled = mode != ClientBizLogicMode.None;
 
-            ProcPanel.Enabled = value == ClientBizLogicMode.SolutionExec;
-            SolutiomMMItem.Enabled = value == ClientBizLogicMode.SolutionDesign;
-            SolutiomDataMMItem.Enabled = value == ClientBizLogicMode.SolutionDesign;
-            SolutionScheduleMM.Enabled = value == ClientBizLogicMode.SolutionDesign;
-            WindowsMM.Enabled = value != ClientBizLogicMode.None;
-            HomeTs.Enabled = value != ClientBizLogicMode.None;
-            OpenTs.Enabled = value != ClientBizLogicMode.None;
-            CloseAllTs.Enabled = value != ClientBizLogicMode.None;
-            SaveAllTs.Enabled = value == ClientBizLogicMode.SolutionDesign;
-            ScheduleSomeTs.Enabled = value == ClientBizLogicMode.SolutionDesign;
-            LockMngTs.Enabled = value == ClientBizLogicMode.SolutionDesign;
+            ProcPanel.Enabled = mode == ClientBizLogicMode.SolutionExec;
+            SolutiomMMItem.Enabled = mode == ClientBizLogicMode.SolutionDesign;
+            SolutiomDataMMItem.Enabled = mode == ClientBizLogicMode.SolutionDesign;
+            SolutionScheduleMM.Enabled = mode == ClientBizLogicMode.SolutionDesign;
+            WindowsMM.Enabled = mode != ClientBizLogicMode.None;
+            HomeTs.Enabled = mode != ClientBizLogicMode.None;
+            OpenTs.Enabled = mode != ClientBizLogicMode.None;
+            CloseAllTs.Enabled = mode != ClientBizLogicMode.None;
+            SaveAllTs.Enabled = mode == ClientBizLogicMode.SolutionDesign;
+            ScheduleSomeTs.Enabled = mode == ClientBizLogicMode.SolutionDesign;
+            LockMngTs.Enabled = mode == ClientBizLogicMode.SolutionDesign;
 
-            if (value == ClientBizLogicMode.None)
+            if (mode == ClientBizLogicMode.None)
             {
                 TopmostScheduleMMItem.Enabled = false;
                 TopmostScheduleTs.Enabled = TopmostScheduleMMItem.Enabled;
             }
-            else if (value == ClientBizLogicMode.SolutionExec)
+            else if (mode == ClientBizLogicMode.SolutionExec)
             {
                 TopmostScheduleMMItem.Enabled = false;
                 TopmostScheduleTs.Enabled = TopmostScheduleMMItem.Enabled;
             }
-            else if (value == ClientBizLogicMode.SolutionDesign)
+            else if (mode == ClientBizLogicMode.SolutionDesign)
             {
-                bool temp = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
+                bool hasSolution = WinFmApp.BizLogic.ScheduleDesign.NowSolution != null;
 
-                TopmostScheduleMMItem.Enabled = temp;
+                TopmostScheduleMMItem.Enabled = hasSolution;
                 TopmostScheduleTs.Enabled = TopmostScheduleMMItem.Enabled;
 
                 IEntityScheduleFm fm = ActiveMdiChild as IEntityScheduleFm;
@@ -824,33 +818,33 @@ namespace Evrinia.SimpleVC.ClientApp
                 foreach (ToolStripItem tsItem in WindowsMM.DropDownItems)
                     if (tsItem.Tag is IEntityScheduleFm) { haveChildFm = true; break; }
 
-                PrintMMItem.Enabled = temp;
-                PrintPreviewMMItem.Enabled = temp;
-                PrintSomeMMItem.Enabled = temp;
+                PrintMMItem.Enabled = hasSolution;
+                PrintPreviewMMItem.Enabled = hasSolution;
+                PrintSomeMMItem.Enabled = hasSolution;
 
-                CloseSolutionMMItem.Enabled = temp;
-                SlnSaveAsMMItem.Enabled = temp;
+                CloseSolutionMMItem.Enabled = hasSolution;
+                SlnSaveAsMMItem.Enabled = hasSolution;
                 // SaveAllTs copies this value further down, and WndProc reads SaveAllTs to decide
                 // whether closing needs a save prompt. Keep SetControlEnabled current after every
                 // edit, or unsaved changes can close silently.
-                SaveMMItem.Enabled = temp && WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified;
+                SaveMMItem.Enabled = hasSolution && WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified;
                 CancelMMItem.Enabled = SaveMMItem.Enabled;
-                SlnPropertyMMItem.Enabled = temp;
+                SlnPropertyMMItem.Enabled = hasSolution;
 
-                BaseDataMMItem.Enabled = temp;
-                LessonMMItem.Enabled = temp;
-                RuleMMItem.Enabled = temp;
+                BaseDataMMItem.Enabled = hasSolution;
+                LessonMMItem.Enabled = hasSolution;
+                RuleMMItem.Enabled = hasSolution;
 
-                OpenMMItem.Enabled = (temp) && (MemberGridBind.Current != null || FailActBind.Current != null || TeacherFailActBind.Current != null);
+                OpenMMItem.Enabled = (hasSolution) && (MemberGridBind.Current != null || FailActBind.Current != null || TeacherFailActBind.Current != null);
 
-                CloseMMItem.Enabled = temp && fm != null && !(fm as Form).IsDisposed;
+                CloseMMItem.Enabled = hasSolution && fm != null && !(fm as Form).IsDisposed;
                 // Reads as haveChildFm || (TopFm open), because && binds tighter than ||. Either
                 // an open timetable window or the floating schedule enables Close All.
                 CloseAllMMItem.Enabled = haveChildFm || TopFm != null && !TopFm.IsDisposed;
 
-                ScheduleSomeMMItem.Enabled = temp;
-                LockLsnActManageMMItem.Enabled = temp;
-                ExportMMItem.Enabled = temp;
+                ScheduleSomeMMItem.Enabled = hasSolution;
+                LockLsnActManageMMItem.Enabled = hasSolution;
+                ExportMMItem.Enabled = hasSolution;
 
                 // The toolbar buttons mirror the menu items computed above, so each pair always
                 // agrees in design mode.
@@ -922,8 +916,8 @@ namespace Evrinia.SimpleVC.ClientApp
                 {
                     // Scene 1 means no solution is open and scene 2 means one is. Each tree node
                     // decides through IsEnabled whether it responds in that scene.
-                    int value = WinFmApp.BizLogic.ScheduleDesign.NowSolution == null ? 1 : 2;
-                    if (constTreeNode.IsEnabled(value))
+                    int bizScene = WinFmApp.BizLogic.ScheduleDesign.NowSolution == null ? 1 : 2;
+                    if (constTreeNode.IsEnabled(bizScene))
                         FunctionResponse_SlnDsn.Response(constTreeNode.Id);
                 }
                 else if (WinFmApp.BizLogic.Mode == ClientBizLogicMode.SolutionExec)
@@ -940,31 +934,31 @@ namespace Evrinia.SimpleVC.ClientApp
             {
                 // Only the design-mode tree is recoloured; the execution tree keeps its default
                 // colours.
-                int value = WinFmApp.BizLogic.ScheduleDesign.NowSolution == null ? 1 : 2;
-                RefreshFunctionTreeNode(FunctionTreeView.Nodes, value);
+                int bizScene = WinFmApp.BizLogic.ScheduleDesign.NowSolution == null ? 1 : 2;
+                RefreshFunctionTreeNode(FunctionTreeView.Nodes, bizScene);
             }
         }
 
         private bool RefreshFunctionTreeNode(TreeNodeCollection treeNodeCollection, int bizScene)
         {
-            bool retb = false;
+            bool anyEnabled = false;
             ConstTreeNode ctn;
-            bool tempb;
+            bool childEnabled;
             bool enabled;
             foreach (TreeNode tn in treeNodeCollection)
             {
                 ctn = tn.Tag as ConstTreeNode;
-                tempb = false;
+                childEnabled = false;
                 // A parent counts as enabled if it or any descendant is enabled. For example, a
                 // disabled group with one enabled child keeps ControlText. Disabled nodes are
                 // drawn in SystemColors.Control.
-                if (tn.Nodes != null && tn.Nodes.Count > 0) tempb = RefreshFunctionTreeNode(tn.Nodes, bizScene);
-                enabled = tempb || ctn.IsEnabled(bizScene);
-                if (enabled) retb = true;
+                if (tn.Nodes != null && tn.Nodes.Count > 0) childEnabled = RefreshFunctionTreeNode(tn.Nodes, bizScene);
+                enabled = childEnabled || ctn.IsEnabled(bizScene);
+                if (enabled) anyEnabled = true;
                 tn.ForeColor = enabled ? SystemColors.ControlText : SystemColors.Control;
             }
             // True when at least one node in this collection, at any depth, is enabled.
-            return retb;
+            return anyEnabled;
         }
 
         #endregion
