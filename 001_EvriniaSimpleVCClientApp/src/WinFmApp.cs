@@ -74,15 +74,15 @@ namespace Evrinia.SimpleVC.ClientApp
         /// </summary>
         public static KeyText<IEMClientBizLogic> GetClientBizLogic(IList<WSUrl> urlList)
         {
-            KeyText<WSAdapterImpl> x = null;
+            KeyText<WSAdapterImpl> adapter = null;
 
-            foreach (WSUrl m in urlList)
+            foreach (WSUrl wsUrl in urlList)
             {
-                x = GetServerAdapter_WS(m.Url);
-                if (x.Key != null)
+                adapter = GetServerAdapter_WS(wsUrl.Url);
+                if (adapter.Key != null)
                 {
                     // The engine is passed as a delegate, so it is only built when requested.
-                    VCClientBizLogicImpl bizLogic = new VCClientBizLogicImpl(x.Key, null, new dlgGetVcEngine(GetVcEngine));
+                    VCClientBizLogicImpl bizLogic = new VCClientBizLogicImpl(adapter.Key, null, new dlgGetVcEngine(GetVcEngine));
                     
                     return new KeyText<IEMClientBizLogic>(bizLogic);
                 }
@@ -93,21 +93,21 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private static KeyText<WSAdapterImpl> GetServerAdapter_WS(string url)
         {
-            WSAdapterImpl x = new WSAdapterImpl(url, EMClientApp.ClientAppInfo, 60);
+            WSAdapterImpl adapter = new WSAdapterImpl(url, EMClientApp.ClientAppInfo, 60);
 
             // 探测服务端当前服务是否可用
             try
             {
                 // Any exception from this probe marks the address unusable, and its message
                 // becomes the result text.
-                EnServiceInfo serviceInfo = x.GetServiceInfo();
+                EnServiceInfo serviceInfo = adapter.GetServiceInfo();
             }
             catch (System.Exception E)
             {
                 return new KeyText<WSAdapterImpl>(null, E.Message);
             }
 
-            return new KeyText<WSAdapterImpl>(x);
+            return new KeyText<WSAdapterImpl>(adapter);
         }
         #endregion
 
