@@ -28,7 +28,7 @@ namespace Evrinia.SimpleVC.ClientApp
         {
             this.Bind = new GridViewBind<EnVCSolution>(this.MainGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel, 0, null);
             this.Bind.Comparison = (x, y) => x.AutoId.CompareTo(y.AutoId);
-            this.Bind.Binding(WinFmApp.BizLogic.ScheduleDesign.SolutionMng.QuerySolution((WhereList)null), WinFmApp.BizLogic.LoginInfo.User.CustomerName + "_排课方案");
+            this.Bind.Binding(WinFmApp.BizLogic.ScheduleDesign.SolutionMng.QuerySolution(null), WinFmApp.BizLogic.LoginInfo.User.CustomerName + "_排课方案");
             if (this.Value != null)
                 this.Bind.Current = this.Value;
             this.SetControlEnabled();

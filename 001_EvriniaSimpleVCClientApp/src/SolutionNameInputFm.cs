@@ -36,7 +36,7 @@ namespace Evrinia.SimpleVC.ClientApp
             // The checkbox state is read from client config under this form's type name,
             // defaulting to checked, and written back on an OK close.
             this.OpenItCb.Checked = EMClientApp.ClientConfig.ReadBoolean(this.GetType().Name, "OpenIt", true);
-            FormMemoryImpl formX = new FormMemoryImpl(this, EMClientApp.ClientConfig);
+            new FormMemoryImpl(this, EMClientApp.ClientConfig);
         }
 
         private void NameTb_TextChanged(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace Evrinia.SimpleVC.ClientApp.AppForm
         {
             this.Bind = new GridViewBind<EnVCSolution>(this.MainGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel, 0, null);
 
-            var res = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.QuerySolution((WhereList)null);
+            var res = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.QuerySolution(null);
             this.Bind.Binding(res, WinFmApp.BizLogic.LoginInfo.User.CustomerName + "_排课方案");
             this.SetControlEnabled();
 
@@ -34,8 +34,7 @@ namespace Evrinia.SimpleVC.ClientApp.AppForm
         {
             // Publishing edits Bind.Current, so it is offered only when exactly one plan is
             // selected. MultiSelect is off, so this mainly covers the empty-selection case.
-            bool en = this.Bind.IsOnlyOneSelect;
-            this.PublishTs.Enabled = en;
+            this.PublishTs.Enabled = this.Bind.IsOnlyOneSelect;
         }
         private void MainGrid_DoubleClick(object sender, EventArgs e)
         {
@@ -55,7 +54,7 @@ namespace Evrinia.SimpleVC.ClientApp.AppForm
 
             // Reload the list whatever the dialog result, so the grid shows what the dialog saved,
             // then re-check the selection against the new rows.
-            var res = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.QuerySolution((WhereList)null);
+            var res = WinFmApp.BizLogic.ScheduleDesign.SolutionMng.QuerySolution(null);
             this.Bind.Binding(res, WinFmApp.BizLogic.LoginInfo.User.CustomerName + "_排课方案");
             this.SetControlEnabled();
         }
