@@ -24,7 +24,7 @@ namespace Evrinia.SimpleVC.ClientApp
         {
             switch (tcode)
             {
-                case 1001:
+                case FunctionTree_SlnDsn.Solution.NewSolution:
                     {
                         //方案设计之新建方案
                         if (WinFmApp.BizLogic.ScheduleDesign.VcEngine != null && WinFmApp.BizLogic.ScheduleDesign.VcEngine.IsModified)
@@ -58,7 +58,7 @@ namespace Evrinia.SimpleVC.ClientApp
                         }
                         break;
                     }
-                case 1002:
+                case FunctionTree_SlnDsn.Solution.OpenSolution:
                     //方案设计之打开方案
                     {
                         SolutionMngFm form = new SolutionMngFm();
@@ -87,7 +87,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
                         break;
                     }
-                case 1004:
+                case FunctionTree_SlnDsn.Solution.SolutionProperty:
                     //方案设计之修改方案
                     {
                         SolutionEditFm form = new SolutionEditFm();
@@ -104,7 +104,7 @@ namespace Evrinia.SimpleVC.ClientApp
                         }
                         break;
                     }
-                case 1003:
+                case FunctionTree_SlnDsn.Solution.SaveAsSolution:
                     //方案设计之另存为方案
                     {
                         SolutionNameInputFm form = new SolutionNameInputFm();
@@ -141,7 +141,7 @@ namespace Evrinia.SimpleVC.ClientApp
                         }
                     }
                 //==========================================
-                case 2001:
+                case FunctionTree_SlnDsn.BaseData.GradeMng:
                     //年级管理
                     {
                         new BaseDataMng.GradeMngFm().ShowDialog();
@@ -152,152 +152,152 @@ namespace Evrinia.SimpleVC.ClientApp
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 2002:
+                case FunctionTree_SlnDsn.BaseData.SquadMng:
                     //班级管理
                     {
                         new BaseDataMng.SquadMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 2003:
+                case FunctionTree_SlnDsn.BaseData.CourseMng:
                     //课程管理
                     {
                         new BaseDataMng.CourseMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 2004:
+                case FunctionTree_SlnDsn.BaseData.TeacherMng:
                     //教师管理
                     {
                         new BaseDataMng.TeacherMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 2005:
+                case FunctionTree_SlnDsn.BaseData.ClassroomMng:
                     //教室管理
                     {
                         new BaseDataMng.ClassroomMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 2006:
+                case FunctionTree_SlnDsn.BaseData.BaseDataExport:
                     //基础数据导出
                     {
                         new BaseDataMng.BaseDataExportFm().ShowDialog();
                         break;
                     }
-                case 2007:
+                case FunctionTree_SlnDsn.BaseData.BaseDataImport:
                     //基础数据导入
                     {
                         new BaseDataMng.BaseDataImportFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3001:
+                case FunctionTree_SlnDsn.Lesson.HeadTeacher:
                     //班主任管理
                     {
                         new LessonMngV3.HeadTeacherMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3101:
+                case FunctionTree_SlnDsn.Lesson.GradeLesson:
                     //班级课程管理
                     {
                         new LessonMngV3.GradeLessonMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3102:
+                case FunctionTree_SlnDsn.Lesson.GradeFixedLesson:
                     //年级课程配置管理
                     {
                         new LessonMngV3.GradeFixedLsnMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3103:
+                case FunctionTree_SlnDsn.Lesson.AppointTeacher:
                     //课程老师管理
                     {
                         new LessonMngV3.AppointTeacherFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3104:
+                case FunctionTree_SlnDsn.Lesson.AppointClassroom:
                     //课程教室管理
                     {
                         new LessonMngV3.AppointClassroomFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3105:
+                case FunctionTree_SlnDsn.Lesson.GradeLessonExport:
                     //年级课程定义导出
                     {
                         new LessonMngV3.GradeLessonExportFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3106:
+                case FunctionTree_SlnDsn.Lesson.GradeLessonImport:
                     //年级课程定义导入
                     {
                         new LessonMngV3.GradeLessonImportFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3201:
+                case FunctionTree_SlnDsn.Lesson.SpecialLesson:
                     //特殊课程管理
                     {
                         new LessonMngV3.SpecialLsnMngFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 3202:
+                case FunctionTree_SlnDsn.Lesson.SpecialLessonExport:
                     //特殊课程导出
                     {
                         new LessonMngV3.SpecialLsnExportFm().ShowDialog();
                         break;
                     }
-                case 3203:
+                case FunctionTree_SlnDsn.Lesson.SpecialLessonImport:
                     //特殊课程导入
                     {
                         new LessonMngV3.SpecialLsnImportFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 5101:
+                case FunctionTree_SlnDsn.Rule.LessonKindRule:
                     //规则设置之"课程属性规则设置"
                     {
                         new RuleMng.LessonKindRuleFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 5102:
+                case FunctionTree_SlnDsn.Rule.BaseDataRule:
                     //规则设置之"年级及班级属性设置"
                     {
                         new RuleMng.BaseDataRuleFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 5103:
+                case FunctionTree_SlnDsn.Rule.BaseDataGroup:
                     //规则设置之"班级课程组"
                     {
                         new RuleMng.GroupMngFmV3().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 5104:
+                case FunctionTree_SlnDsn.Rule.GradeLessonRule:
                     //规则设置之"年级课程属性规则设置"
                     {
                         new RuleMng.GradeLessonRuleFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 5105:
+                case FunctionTree_SlnDsn.Rule.SpecialLessonRule:
                     //规则设置之"特殊课程属性规则设置"
                     {
                         new RuleMng.SpecialLsnRuleFm().ShowDialog();
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 5106:
+                case FunctionTree_SlnDsn.Rule.SpecialLessonGroup:
                     //规则设置之"特殊课程"
                     {
                         // The same group manager as 5103 is reused here; IsSpecialLsn switches it
@@ -306,7 +306,7 @@ namespace Evrinia.SimpleVC.ClientApp
                         WinFmApp.BizLogic.ScheduleDesign.SynchronizationClientModule();
                         break;
                     }
-                case 5001:
+                case FunctionTree_SlnDsn.Rule.DblLessonStartTime:
                     //规则设置之"连堂课开始时段定位"
                     {
                         RuleMng.DblLessonStartTimeFm form = new RuleMng.DblLessonStartTimeFm();
@@ -315,38 +315,38 @@ namespace Evrinia.SimpleVC.ClientApp
                         break;
                     }
                 //==============================================================
-                case 6001:
+                case FunctionTree_SlnDsn.Schedule.AutoSchedule:
                     //查看课表
                     ScheduleFm scheduleFm = new ScheduleFm();
                     scheduleFm.ShowDialog();
                     break;
-                case 6003:
+                case FunctionTree_SlnDsn.Schedule.LockActMng:
                     //锁定课表
                     new ScheduleV1.LockActMngFm().ShowDialog();
                     break;
-                case 7102:
+                case FunctionTree_SlnDsn.Output.SquadLessonCount:
                     //年级课程数统计
                     new LessonMngV3.LsnActCountFm_Squad().ShowDialog();
                     break;
-                case 7101:
+                case FunctionTree_SlnDsn.Output.TeacherLessonCount:
                     //老师课程数统计
                     new LessonMngV3.LsnActCountFm_Teacher().ShowDialog();
                     break;
-                case 7009:
+                case FunctionTree_SlnDsn.Output.WebPublish:
                     //发布之网络课程表发布设置
                     new AppForm.SolutionWebPublishMngFm().ShowDialog();
                     break;
                 #region 7系列
 
-                case 7001:
+                case FunctionTree_SlnDsn.Output.PrintSquad:
                     //打印之指定班级课表打印
                     PrintSomeSqd();
                     break;
-                case 7002:
+                case FunctionTree_SlnDsn.Output.PrintTeacher:
                     //打印之指定老师课程打印
                     PrintSomeTch();
                     break;
-                case 7003:
+                case FunctionTree_SlnDsn.Output.ExportExcel:
                     //发布之导出课表到Excel文件
                     {
                         // The default file name is the current plan's name plus a suffix. An empty
@@ -362,30 +362,30 @@ namespace Evrinia.SimpleVC.ClientApp
                             ExUI.ShowErrInfo("导出课表失败, 信息: " + result.Text);
                     }
                     break;
-                case 7004:
+                case FunctionTree_SlnDsn.Output.WordSquad:
                     //发布之导出班级课表到Word表格
                     new AppForm.ExportToWordSqdFm().ShowDialog();
                     break;
-                case 7005:
+                case FunctionTree_SlnDsn.Output.WordTeacher:
                     //发布之导出教师课表到Word表格
                     new AppForm.ExportToWordTchFm().ShowDialog();
                     break;
                 #endregion
                 //#################################################
                 //用户管理之基本资料，密码修改
-                case 10001:
+                case FunctionTree_SlnDsn.System.UserInfo:
                     {
                         Evrinia.K12EM.UICommon.UserInfoViewFm form = new Evrinia.K12EM.UICommon.UserInfoViewFm();
                         form.ShowDialog();
                         break;
                     }
-                case 10002:
+                case FunctionTree_SlnDsn.System.ModifyUserInfo:
                     {
                         Evrinia.K12EM.UICommon.UserInfoModifyFm form = new Evrinia.K12EM.UICommon.UserInfoModifyFm();
                         form.ShowDialog();
                         break;
                     }
-                case 10003:
+                case FunctionTree_SlnDsn.System.ModifyPassword:
                     {
                         Evrinia.K12EM.UICommon.UserPasswordModifyFm form = new Evrinia.K12EM.UICommon.UserPasswordModifyFm();
                         form.ShowDialog();
@@ -393,14 +393,14 @@ namespace Evrinia.SimpleVC.ClientApp
                     }
                 //#################################################
                 //配置、定制
-                case 10004:
+                case FunctionTree_SlnDsn.System.ViewConfig:
                     {
                         ConfigFm_Schedule form = new ConfigFm_Schedule();
                         if (form.ShowDialog() == DialogResult.OK)
                             WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                         break;
                     }
-                case 10005:
+                case FunctionTree_SlnDsn.System.ColorConfig:
                     {
                         ConfigFm_Color form = new ConfigFm_Color();
                         if (form.ShowDialog() == DialogResult.OK)

@@ -19,50 +19,50 @@ namespace Evrinia.SimpleVC.ClientApp
             {
                 // Codes 8101 to 8302 are planned functions. Each shows a not-ready notice and
                 // returns, so it never reaches the error at the end.
-                case 8101:
+                case FunctionTree_SlnExec.SolutionExec.SchoolCalendarMng:
                     TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
                     return;
-                case 8102:
+                case FunctionTree_SlnExec.SolutionExec.SchoolScheduleMng:
                     TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
                     return;
-                case 8201:
+                case FunctionTree_SlnExec.SolutionExec.ProcessGuide:
                     TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
                     return;
-                case 8202:
+                case FunctionTree_SlnExec.SolutionExec.ProcessProperty:
                     TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
                     return;
-                case 8203:
+                case FunctionTree_SlnExec.SolutionExec.SRCAMng:
                     TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
                     return;
 
-                case 8301:
+                case FunctionTree_SlnExec.SolutionExec.WorkloadCount:
                     TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
                     return;
-                case 8302:
+                case FunctionTree_SlnExec.SolutionExec.SRCACount:
                     TorsaRen.Extend.ExUI.ShowInfo("功能开发中");
                     return;
 
                 // Codes 10001 to 10003 open modal user dialogs with no follow-up action.
-                case 10001:
+                case FunctionTree_SlnExec.System.UserInfo:
                     var userInfoViewFm = new UserInfoViewFm();
                     userInfoViewFm.ShowDialog();
                     return;
-                case 10002:
+                case FunctionTree_SlnExec.System.ModifyUserInfo:
                     var userInfoModifyFm = new UserInfoModifyFm();
                     userInfoModifyFm.ShowDialog();
                     return;
-                case 10003:
+                case FunctionTree_SlnExec.System.ModifyPassword:
                     UserPasswordModifyFm passwordModifyFm = new UserPasswordModifyFm();
                     passwordModifyFm.ShowDialog();
                     return;
-                case 10004:
+                case FunctionTree_SlnExec.System.ViewConfig:
                     ConfigFm_Schedule scheduleConfigFm = new ConfigFm_Schedule();
                     // Config is reloaded only when the dialog closes with OK. Cancel leaves the
                     // running config as it is.
                     if (scheduleConfigFm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);
                     return;
-                case 10005:
+                case FunctionTree_SlnExec.System.ColorConfig:
                     ConfigFm_Color colorConfigFm = new ConfigFm_Color();
                     if (colorConfigFm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         WinFmApp.BizLogic.UI.UIMessageHandler(Message_UI.ViewStyleChanged, null);

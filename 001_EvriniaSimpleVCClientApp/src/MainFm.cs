@@ -180,12 +180,12 @@ namespace Evrinia.SimpleVC.ClientApp
         #region 方案——打开，新建，关闭，另存为，属性
         private void NewSolutionMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(1001);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Solution.NewSolution);
         }
 
         private void OpenSolutionMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(1002);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Solution.OpenSolution);
         }
 
         private void CloseSolutionMMItem_Click(object sender, EventArgs e)
@@ -204,12 +204,12 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void SlnSaveAsMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(1003);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Solution.SaveAsSolution);
         }
 
         private void SlnPropertyMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(1004);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Solution.SolutionProperty);
         }
         #endregion
 
@@ -402,7 +402,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void ScheduleSomeMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(6001);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Schedule.AutoSchedule);
         }
 
         private void PageSetMMItem_Click(object sender, EventArgs e)
@@ -464,13 +464,13 @@ namespace Evrinia.SimpleVC.ClientApp
         private void PrintSomeSqdMMItem_Click(object sender, EventArgs e)
         {
             if (WinFmApp.BizLogic.Mode == ClientBizLogicMode.SolutionDesign)
-                FunctionResponse_SlnDsn.Response(7001);
+                FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.PrintSquad);
         }
 
         private void PrintSomeTchMMItem_Click(object sender, EventArgs e)
         {
             if (WinFmApp.BizLogic.Mode == ClientBizLogicMode.SolutionDesign)
-                FunctionResponse_SlnDsn.Response(7002);
+                FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.PrintTeacher);
         }
 
         private void OpenScheduleFm(object sender, EventArgs<ISlnEntity> e)
@@ -549,17 +549,17 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void UserInfoMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(10001);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.System.UserInfo);
         }
 
         private void ModifyUserInfoMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(10002);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.System.ModifyUserInfo);
         }
 
         private void ModifyPassword_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(10003);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.System.ModifyPassword);
         }
 
         private void AboutMMItem_Click(object sender, EventArgs e)
@@ -578,7 +578,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void ViewConfigMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(10004);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.System.ViewConfig);
         }
 
         private void RefreshWindowsItemMMenuText()
@@ -595,7 +595,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void LockMngMMItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(6003);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Schedule.LockActMng);
         }
 
         private void SaveMMItem_Click(object sender, EventArgs e)
@@ -631,7 +631,7 @@ namespace Evrinia.SimpleVC.ClientApp
 
         private void ColorConfigMenuItem_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(10005);
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.System.ColorConfig);
         }
 
         private void RefreshMainFmText()

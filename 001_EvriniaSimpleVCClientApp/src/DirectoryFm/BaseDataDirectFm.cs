@@ -1,5 +1,6 @@
 using System;
 using TorsaRen.Extend.ControlEx;
+using Evrinia.SimpleVC.ClientBizLogic;
 
 namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
 {
@@ -18,25 +19,25 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             switch (e.Value)
             {
                 case "年级管理":
-                    FunctionResponse_SlnDsn.Response(2001);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.BaseData.GradeMng);
                     break;
                 case "班级管理":
-                    FunctionResponse_SlnDsn.Response(2002);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.BaseData.SquadMng);
                     break;
                 case "课程管理":
-                    FunctionResponse_SlnDsn.Response(2003);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.BaseData.CourseMng);
                     break;
                 case "教师管理":
-                    FunctionResponse_SlnDsn.Response(2004);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.BaseData.TeacherMng);
                     break;
                 case "场地管理":
-                    FunctionResponse_SlnDsn.Response(2005);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.BaseData.ClassroomMng);
                     break;
                 case "基础数据导出":
-                    FunctionResponse_SlnDsn.Response(2006);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.BaseData.BaseDataExport);
                     break;
                 case "基础数据导入":
-                    FunctionResponse_SlnDsn.Response(2007);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.BaseData.BaseDataImport);
                     break;
             }
         }

@@ -24,28 +24,28 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             switch (e.Value)
             {
                 case "打印班级课表":
-                    FunctionResponse_SlnDsn.Response(7001);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.PrintSquad);
                     break;
                 case "打印教师课表":
-                    FunctionResponse_SlnDsn.Response(7002);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.PrintTeacher);
                     break;
                 case "导出为Excel文件":
-                    FunctionResponse_SlnDsn.Response(7003);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.ExportExcel);
                     break;
                 case "教师课时统计":
-                    FunctionResponse_SlnDsn.Response(7101);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.TeacherLessonCount);
                     break;
                 case "班级课时统计":
-                    FunctionResponse_SlnDsn.Response(7102);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.SquadLessonCount);
                     break;
                 case "课表网上发布":
-                    FunctionResponse_SlnDsn.Response(7009);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.WebPublish);
                     break;
                 case "使用模版输出班级课表":
-                    FunctionResponse_SlnDsn.Response(7004);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.WordSquad);
                     break;
                 case "使用模版输出教师课表":
-                    FunctionResponse_SlnDsn.Response(7005);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Output.WordTeacher);
                     break;
                 default:
                     break;

@@ -2,6 +2,7 @@ using TorsaRen.Extend;
 using TorsaRen.Extend.ControlEx;
 using System;
 using System.Windows.Forms;
+using Evrinia.SimpleVC.ClientBizLogic;
 
 namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
 {
@@ -25,35 +26,35 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             switch (e.Value)
             {
                 case "班主任安排":
-                    FunctionResponse_SlnDsn.Response(3001);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.HeadTeacher);
                     break;
 
                 case "年级课务安排":
-                    FunctionResponse_SlnDsn.Response(3101);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.GradeLesson);
                     break;
                 case "年级固定课":
-                    FunctionResponse_SlnDsn.Response(3102);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.GradeFixedLesson);
                     break;
                 case "安排教师":
-                    FunctionResponse_SlnDsn.Response(3103);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.AppointTeacher);
                     break;
                 case "安排场地":
-                    FunctionResponse_SlnDsn.Response(3104);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.AppointClassroom);
                     break;
                 case "年级课务导出":
-                    FunctionResponse_SlnDsn.Response(3105);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.GradeLessonExport);
                     break;
                 case "年级课务导入":
-                    FunctionResponse_SlnDsn.Response(3106);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.GradeLessonImport);
                     break;
                 case "特殊课务安排":
-                    FunctionResponse_SlnDsn.Response(3201);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.SpecialLesson);
                     break;
                 case "特殊课务导出":
-                    FunctionResponse_SlnDsn.Response(3202);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.SpecialLessonExport);
                     break;
                 case "特殊课务导入":
-                    FunctionResponse_SlnDsn.Response(3203);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.SpecialLessonImport);
                     break;
             }
         }

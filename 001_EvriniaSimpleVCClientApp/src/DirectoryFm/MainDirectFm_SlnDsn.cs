@@ -6,6 +6,7 @@ using Evrinia.SimpleVC;
 using Evrinia.SimpleVC.Model;
 using Evrinia.SimpleVC.ClientApp;
 using TorsaRen.Extend.ControlEx;
+using Evrinia.SimpleVC.ClientBizLogic;
 
 namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
 {
@@ -44,7 +45,7 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
 
         private void DataImportPb_Click(object sender, EventArgs e)
         {
-            FunctionResponse_SlnDsn.Response(3106);//导入课务数据（基于方案模式）
+            FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Lesson.GradeLessonImport);//导入课务数据（基于方案模式）
         }
 
         private void AutoSchedulePb_Click(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorsaRen.Extend.ControlEx;
+using Evrinia.SimpleVC.ClientBizLogic;
 
 namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
 {
@@ -153,26 +154,26 @@ namespace Evrinia.SimpleVC.ClientApp.DirectoryFm
             switch (e.Value)
             {
                 case "课务类型规则":
-                    FunctionResponse_SlnDsn.Response(5101);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Rule.LessonKindRule);
                     break;
                 case "基础数据规则":
-                    FunctionResponse_SlnDsn.Response(5102);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Rule.BaseDataRule);
                     break;
                 case "基础数据分组及规则":
-                    FunctionResponse_SlnDsn.Response(5103);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Rule.BaseDataGroup);
                     break;
                 case "年级课务规则":
-                    FunctionResponse_SlnDsn.Response(5104);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Rule.GradeLessonRule);
                     break;
                 case "特殊课务规则":
-                    FunctionResponse_SlnDsn.Response(5105);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Rule.SpecialLessonRule);
                     break;
                 case "特殊课务分组及规则":
-                    FunctionResponse_SlnDsn.Response(5106);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Rule.SpecialLessonGroup);
                     break;
                 case "连堂课开始时间":
                     // This item uses 5001, outside the 5101–5106 range of the other rule items.
-                    FunctionResponse_SlnDsn.Response(5001);
+                    FunctionResponse_SlnDsn.Response(FunctionTree_SlnDsn.Rule.DblLessonStartTime);
                     break;
             }
         }
