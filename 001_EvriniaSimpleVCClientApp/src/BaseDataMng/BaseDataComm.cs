@@ -300,12 +300,11 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
             foreach(var value in values)
             {
-                var x = value;
                 // Trimming changes the rows themselves, so the second loop sees the trimmed class
                 // and grade names.
-                x.Name = x.Name.SafeTrim();
-                x.GradeName = x.GradeName.SafeTrim();
-                gradeList.Add(new EnVCGrade() { Name = x.GradeName });
+                value.Name = value.Name.SafeTrim();
+                value.GradeName = value.GradeName.SafeTrim();
+                gradeList.Add(new EnVCGrade() { Name = value.GradeName });
             }
 
             // If grade creation fails, no classes are imported.
@@ -325,23 +324,22 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
             foreach(var value in values)
             {
-                var x = value;
-                if (string.IsNullOrEmpty(x.Name))
+                if (string.IsNullOrEmpty(value.Name))
                     continue;
 
                 // 从查询界面数据模型转换到添加界面数据模型
                 EnVCSquad newValue = new EnVCSquad
                 {
                     SolutionId = WinFmApp.BizLogic.ScheduleDesign.NowSolution.AutoId,
-                    Name = x.Name,
-                    ShortName = x.ShortName,
-                    Sequence = x.Sequence
+                    Name = value.Name,
+                    ShortName = value.ShortName,
+                    Sequence = value.Sequence
                 };
 
                 // A class with a blank grade name keeps the default grade id; a non-blank name
                 // must exist in the grade map or the indexer throws.
-                if (!string.IsNullOrEmpty(x.GradeName))
-                    newValue.GradeId = gradeDic[x.GradeName].AutoId;
+                if (!string.IsNullOrEmpty(value.GradeName))
+                    newValue.GradeId = gradeDic[value.GradeName].AutoId;
 
                 // Class names are matched exactly as trimmed, the same way as the other imports.
                 if (allDic.ContainsKey(newValue.Name))
@@ -396,8 +394,8 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
                 else
                 {
                     // 执行添加
-                    var x = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.Add(newValue).Key;
-                    allDic.Add(newValue.Name, x);
+                    var added = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.Add(newValue).Key;
+                    allDic.Add(newValue.Name, added);
                     addCount++;
                 }
             }
