@@ -49,19 +49,19 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             // ToDictionary throws if two grades share an AutoId.
             var gradeDic = grades.ToDictionary( x => x.AutoId );
 
-            var squadL = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.SquadMng.ListSquad();
-            var arr = new List<EnVCSquadView>();
-            foreach(EnVCSquad squad in squadL )
+            var squads = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.SquadMng.ListSquad();
+            var squadViews = new List<EnVCSquadView>();
+            foreach(EnVCSquad squad in squads )
             {
                 var newOne = new EnVCSquadView(squad);
                 // A GradeId of zero or less means no grade and leaves GradeName unset. A positive
                 // id missing from gradeDic throws KeyNotFoundException.
                 if (squad.GradeId > 0)
                     newOne.GradeName = gradeDic[squad.GradeId].Name;
-                arr.Add( newOne );
+                squadViews.Add( newOne );
             }
 
-            SquadBind.Binding(arr);
+            SquadBind.Binding(squadViews);
             
 
             new FormMemoryImpl(this, Evrinia.K12EM.UICommon.EMClientApp.ClientConfig);
@@ -73,29 +73,29 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             // An empty name means the save dialog was cancelled, so nothing is exported.
             if (string.IsNullOrEmpty(tFile)) return;
 
-            var list1 = new List<EtpClassroom>();
+            var classroomRows = new List<EtpClassroom>();
             foreach (var x in this.ClassroomBind.DataSource)
-                list1.Add(new EtpClassroom { Value = x });
+                classroomRows.Add(new EtpClassroom { Value = x });
 
-            var list2 = new List<EtpCourse>();
+            var courseRows = new List<EtpCourse>();
             foreach (var x in this.CourseBind.DataSource)
-                list2.Add(new EtpCourse { Value = x });
+                courseRows.Add(new EtpCourse { Value = x });
 
-            var list3 = new List<EtpSquad>();
+            var squadRows = new List<EtpSquad>();
             foreach (var x in this.SquadBind.DataSource)
-                list3.Add(new EtpSquad { Value = x });
+                squadRows.Add(new EtpSquad { Value = x });
 
-            var list4 = new List<EtpTeacher>();
+            var teacherRows = new List<EtpTeacher>();
             foreach (var x in this.TeacherBind.DataSource)
-                list4.Add(new EtpTeacher { Value = x });
+                teacherRows.Add(new EtpTeacher { Value = x });
 
             // The lists go in the same order as the tabs: classes, teachers, courses, classrooms.
             // Each holds a different row type, hence the untyped IList.
             var list = new List<System.Collections.IList>();
-            list.Add(list3);
-            list.Add(list4);
-            list.Add(list2);
-            list.Add(list1);
+            list.Add(squadRows);
+            list.Add(teacherRows);
+            list.Add(courseRows);
+            list.Add(classroomRows);
            
 
             // r.Key reports success, and r.Text carries the failure message.
