@@ -43,32 +43,32 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             // close button adds nothing.
             if (!this.DialogResult.Equals(DialogResult.OK)) return;
 
-            List<EnVCCourse> xx = new List<EnVCCourse>();
+            List<EnVCCourse> courses = new List<EnVCCourse>();
 
             for (int i = 0; i < CourseList.Items.Count; i++ )
             {
                 if( !CourseList.GetItemChecked(i) ) continue;
 
-                EnVCCourse ls = new EnVCCourse();
-                string nx = CourseList.Items[i].ToString();
-                string nx1 = nx;
+                EnVCCourse course = new EnVCCourse();
+                string name = CourseList.Items[i].ToString();
+                string shortName = name;
                 // Text such as "数学(数)" is split by ExString.Cut into Name and ShortName. Text
                 // without "(" is used whole for both.
-                if(nx.Contains("("))
+                if(name.Contains("("))
                 {
-                    nx = ExString.Cut(ref nx1, "(");
-                    nx1 = ExString.Cut(ref nx1, ")");
+                    name = ExString.Cut(ref shortName, "(");
+                    shortName = ExString.Cut(ref shortName, ")");
                 }
-                ls.Name = nx;
-                ls.ShortName = nx1;
+                course.Name = name;
+                course.ShortName = shortName;
 
-                xx.Add(ls);
+                courses.Add(course);
             }
 
 
             int Count = 0;
 
-            foreach (EnVCCourse x in xx)
+            foreach (EnVCCourse x in courses)
             {
                 x.SolutionId = WinFmApp.BizLogic.ScheduleDesign.NowSolution.AutoId;
                 // Courses that IsExist reports are skipped and not counted. Count also leaves out
