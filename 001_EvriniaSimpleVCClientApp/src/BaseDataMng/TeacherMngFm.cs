@@ -52,7 +52,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
             // Each query rebinds the grid to the results for the typed name. The source name is
             // the current solution name plus "_教师", so solution "A" yields "A_教师", which export
             // later reads back as DataSourceName.
-            Bind.Binding(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.Query(((TorsaRen.Extend.EventArgs<string>)e).Value),WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name+"_教师");
+            Bind.Binding(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.Query(e.Value),WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name+"_教师");
             // Rebinding can change the selection, so the buttons are refreshed.
             SetControlEnabled();
         }
@@ -68,7 +68,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
         private void EditTs_Click(object sender, System.EventArgs e)
         {
             TeacherEditFm tf = new TeacherEditFm();
-            tf.Value = (Evrinia.SimpleVC.Model.EnVCTeacher)Bind.Current;
+            tf.Value = Bind.Current;
             tf.AfterAddValue += AfterAddValue;
             tf.AfterModityValue += AfterModityValue;
             tf.ShowDialog();
@@ -81,11 +81,11 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
 
             // Each selected teacher is removed on its own. A failed removal shows its error and
             // the loop goes on with the rest.
-            foreach (Evrinia.SimpleVC.Model.EnVCTeacher e1 in Bind.SelectedObjects)
+            foreach (Evrinia.SimpleVC.Model.EnVCTeacher teacher in Bind.SelectedObjects)
             {
-                TorsaRen.Extend.KeyText<bool> re = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.Remove(e1);
+                TorsaRen.Extend.KeyText<bool> re = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.TeacherMng.Remove(teacher);
                 if (re.Key)
-                    Bind.Remove(e1);
+                    Bind.Remove(teacher);
                 else TorsaRen.Extend.ExUI.ShowErrInfo("删除失败，信息: " + re.Text);
             }
             SetControlEnabled();
