@@ -6,7 +6,6 @@ using Evrinia.SimpleVC.Drawing;
 using Evrinia.SimpleVC.Model;
 using TorsaRen.Extend;
 using TorsaRen.Extend.ControlEx;
-using TorsaRen.Framework.GridBind;
 using TorsaRen.Framework.GridBind.WinForm;
 
 namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
@@ -35,7 +34,7 @@ namespace Evrinia.SimpleVC.ClientApp.BaseDataMng
         {
             // Bind is created here rather than in the constructor, so handlers that use it, such
             // as selection changes, must not run before Load.
-            Bind = new GridViewBind<EnVCCourse>(MainGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel, 0, (IGridBindColumnMng)null);
+            Bind = new GridViewBind<EnVCCourse>(MainGrid, WinFmApp.UserConfig, WinFmApp.BindToExcel, 0, null);
             new FormMemoryImpl(this, Evrinia.K12EM.UICommon.EMClientApp.ClientConfig);
             // The panel does not query by itself on load, so the first listing is requested here,
             // after Bind exists.
