@@ -18,7 +18,7 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
             // member order.
             IEnumerable<EnVCRuleGroupMember> members = WinFmApp.BizLogic.ScheduleDesign.RuleGroupMng.GetMembers(group);
             IDataProviderBaseData baseData = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider;
-            IDataProviderLesson ltb = WinFmApp.BizLogic.ScheduleDesign.LessonMng.LessonProvider;
+            IDataProviderLesson lessonProvider = WinFmApp.BizLogic.ScheduleDesign.LessonMng.LessonProvider;
 
             foreach (var item in members)
             {
@@ -36,36 +36,36 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
                 }
                 else if (group.EntityTypeName == typeof(EnVCCourse).Name)
                 {
-                    var squad = baseData.TryGetCourse(item.MemberId);
-                    if (squad != null)
+                    var course = baseData.TryGetCourse(item.MemberId);
+                    if (course != null)
                     {
-                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, course));
                     }
                 }
                 else if (group.EntityTypeName == typeof(EnVCTeacher).Name)
                 {
-                    var squad = baseData.TryGetTeacher(item.MemberId);
-                    if (squad != null)
+                    var teacher = baseData.TryGetTeacher(item.MemberId);
+                    if (teacher != null)
                     {
-                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, teacher));
                     }
                 }
                 else if (group.EntityTypeName == typeof(EnVCClassroom).Name)
                 {
-                    var squad = baseData.TryGetClassroom(item.MemberId);
-                    if (squad != null)
+                    var classroom = baseData.TryGetClassroom(item.MemberId);
+                    if (classroom != null)
                     {
-                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, classroom));
                     }
                 }
                 else if (group.EntityTypeName == typeof(EnVCSquadLesson).Name)
                 {
                     // Class lessons come from the lesson provider, not base data, but are still
                     // wrapped using base data.
-                    var squad = ltb.TryGetSquadLesson(item.MemberId);
-                    if (squad != null)
+                    var lesson = lessonProvider.TryGetSquadLesson(item.MemberId);
+                    if (lesson != null)
                     {
-                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, squad));
+                        list.Add(ViewEntityBuilder.GetViewEntity(baseData, lesson));
                     }
                 }
             }
@@ -150,15 +150,15 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
             }
             else if (group.EntityTypeName == typeof(EnVCClassroom).Name)
             {
-                List<EnVCClassroom> oldTeachers = new List<EnVCClassroom>();
+                List<EnVCClassroom> oldClassrooms = new List<EnVCClassroom>();
                 if (oldValues != null)
                 {
                     foreach (var item in oldValues)
                     {
-                        oldTeachers.Add(new EnVCClassroom() { AutoId = item.SourceEntity.AutoId });
+                        oldClassrooms.Add(new EnVCClassroom() { AutoId = item.SourceEntity.AutoId });
                     }
                 }
-                IList<EnVCClassroom> items = BaseDataSelect.BaseDataSelectCommon.SelectClassroomes("选择组成员", oldTeachers);
+                IList<EnVCClassroom> items = BaseDataSelect.BaseDataSelectCommon.SelectClassroomes("选择组成员", oldClassrooms);
                 if (items == null)
                 {
                     return null;
@@ -172,17 +172,17 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
             {
                 using SpecialLsnMultiSltFm fm = new SpecialLsnMultiSltFm();
                 fm.Text = "选择组成员";
-                List<ViewSquadLesson> oldValues2 = new List<ViewSquadLesson>();
+                List<ViewSquadLesson> oldLessons = new List<ViewSquadLesson>();
                 if (oldValues != null)
                 {
                     foreach (var item in oldValues)
                     {
                         // Class lessons are preselected from the full source entity, not an
                         // id-only stub, because the dialog works with view objects.
-                        oldValues2.Add(new ViewSquadLesson(baseData, item.SourceEntity as EnVCSquadLesson));
+                        oldLessons.Add(new ViewSquadLesson(baseData, item.SourceEntity as EnVCSquadLesson));
                     }
                 }
-                fm.Values = oldValues2;
+                fm.Values = oldLessons;
                 // fm.Values is read back after OK, so the dialog replaces the preselected list
                 // with the user's choice.
                 if (fm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
