@@ -269,10 +269,10 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
 
         private void Save()
         {
-            var groupinfos1 = LoadData();
+            var savedGroups = LoadData();
 
             //先删除已移除的规则组
-            foreach (var item in groupinfos1)
+            foreach (var item in savedGroups)
             {
                 // Deletion runs before adds and updates so every saved group missing from the
                 // grid, matched by AutoId, is removed. Unsaved rows have AutoId 0, which no saved
@@ -300,7 +300,7 @@ namespace Evrinia.SimpleVC.ClientApp.RuleMng
                 {
                     // g comes from the fresh load, so only a changed name or sequence triggers
                     // ModifyGroup; a group unchanged in these two fields is not rewritten.
-                    ViewRuleGroupBag g = groupinfos1.FirstOrDefault(x => x.RuleGroup.AutoId == item.RuleGroup.AutoId);
+                    ViewRuleGroupBag g = savedGroups.FirstOrDefault(x => x.RuleGroup.AutoId == item.RuleGroup.AutoId);
                     if (g.RuleGroup.Name != item.RuleGroup.Name || g.RuleGroup.Sequence != item.RuleGroup.Sequence)
                     {
                         g.RuleGroup.Name = item.RuleGroup.Name;
