@@ -47,26 +47,26 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
         private void LoadValues()
         {
             AtEditValues = new List<ViewSquad_HeadTchMng>();
-            var AllTch = WinFmApp.BizLogic.ScheduleDesign.LessonMng.ListHeadTch();
-            var dVCGrade = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider;
-            foreach (var squd in dVCGrade.ListSquad())
+            var headTchs = WinFmApp.BizLogic.ScheduleDesign.LessonMng.ListHeadTch();
+            var baseData = WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider;
+            foreach (var squad in baseData.ListSquad())
             {
                 // A GradeId of 0, or a grade that is not found, leaves GradeName null.
-                var gdNme = squd.GradeId == 0 ? null : dVCGrade.TryGetGrade(squd.GradeId);
-                var t = AllTch.FirstOrDefault(x => x.Squad.AutoId == squd.AutoId);
-                if (t == null)
+                var grade = squad.GradeId == 0 ? null : baseData.TryGetGrade(squad.GradeId);
+                var headTch = headTchs.FirstOrDefault(x => x.Squad.AutoId == squad.AutoId);
+                if (headTch == null)
                 {
                     AtEditValues.Add(new ViewSquad_HeadTchMng
                         {
-                            Squad = new EnVCSquadView(squd) { GradeName = gdNme == null ? null : gdNme.Name }
+                            Squad = new EnVCSquadView(squad) { GradeName = grade == null ? null : grade.Name }
                         });
                 }
                 else
                 {
                     AtEditValues.Add(new ViewSquad_HeadTchMng
                         {
-                            Squad = new EnVCSquadView(squd) { GradeName = gdNme == null ? null : gdNme.Name },
-                            Teacher = t.Teacher,                            
+                            Squad = new EnVCSquadView(squad) { GradeName = grade == null ? null : grade.Name },
+                            Teacher = headTch.Teacher,                            
                         });
                 }
             }
@@ -74,22 +74,22 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
 
         private void QueryUc_Query(object sender, QueryEventArgs e)
         {
-            var apRes = new List<ViewSquad_HeadTchMng>();
-            foreach (var viewCos in AtEditValues)
+            var values = new List<ViewSquad_HeadTchMng>();
+            foreach (var value in AtEditValues)
             {
                 // An empty filter keeps every class. Otherwise a class is dropped only when none
                 // of its name, short name or grade name contains the text. A missing field counts
                 // as no match.
                 if (!string.IsNullOrEmpty(e.Value))
-                    if (viewCos.Squad.Name == null || !viewCos.Squad.Name.Contains(e.Value))
-                        if (viewCos.Squad.ShortName == null || !viewCos.Squad.ShortName.Contains(e.Value))
-                            if (viewCos.Squad.GradeName == null || !viewCos.Squad.GradeName.Contains(e.Value)) continue;
-                apRes.Add(viewCos);
+                    if (value.Squad.Name == null || !value.Squad.Name.Contains(e.Value))
+                        if (value.Squad.ShortName == null || !value.Squad.ShortName.Contains(e.Value))
+                            if (value.Squad.GradeName == null || !value.Squad.GradeName.Contains(e.Value)) continue;
+                values.Add(value);
             }
 
             // The filtered list holds the same entries as AtEditValues. Save walks AtEditValues,
             // so classes hidden by the filter are still saved.
-            Bind.Binding(apRes, WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + "_班主任");
+            Bind.Binding(values, WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + "_班主任");
             SetControlEnabled();
         }
 
@@ -134,16 +134,16 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
         /// </summary>
         private bool Save()
         {
-            var atSets = new List<VcSquadHeadTch>();
-            foreach (var tchGrp in AtEditValues)
+            var headTchs = new List<VcSquadHeadTch>();
+            foreach (var value in AtEditValues)
             {
-                atSets.Add(new VcSquadHeadTch
+                headTchs.Add(new VcSquadHeadTch
                     {
-                        Squad = tchGrp.Squad,
-                        Teacher = tchGrp.Teacher
+                        Squad = value.Squad,
+                        Teacher = value.Teacher
                     });
             }
-            var saveRes = WinFmApp.BizLogic.ScheduleDesign.LessonMng.SetHeadTch(atSets);
+            var saveRes = WinFmApp.BizLogic.ScheduleDesign.LessonMng.SetHeadTch(headTchs);
             if (saveRes.Key)
             {
                 ExUI.ShowInfo("班主任设置保存成功");
@@ -163,8 +163,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
             if (DialogResult != DialogResult.OK)
                 return;
 
-            var saveRes = Save();
-            if (!saveRes)
+            if (!Save())
                 e.Cancel = true;
         }
 
