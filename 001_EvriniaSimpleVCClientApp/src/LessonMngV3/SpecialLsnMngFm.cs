@@ -126,15 +126,15 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
 
         private void QueryUc_Query(object sender, WhereEventArgs e)
         {
-            IEnumerable<EnVCSquadLesson> x = WinFmApp.BizLogic.ScheduleDesign.LessonMng.ListSpecialLsnLsn();
+            IEnumerable<EnVCSquadLesson> lessons = WinFmApp.BizLogic.ScheduleDesign.LessonMng.ListSpecialLsnLsn();
             // The full list is fetched, then filtered on the client with the criteria from the
             // query control.
-            x = QueryUc.Filtrate(x, e.Value);
-            IEnumerable<ViewSquadLesson> y = x.Select(D => new ViewSquadLesson(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider, D));
+            lessons = QueryUc.Filtrate(lessons, e.Value);
+            IEnumerable<ViewSquadLesson> views = lessons.Select(x => new ViewSquadLesson(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng.BaseDataProvider, x));
 
             // ToList runs the filter and projection once. Otherwise each enumeration would rebuild
             // the views.
-            Bind.Binding(y.ToList(), WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + "_特殊课务安排");
+            Bind.Binding(views.ToList(), WinFmApp.BizLogic.ScheduleDesign.NowSolution.Name + "_特殊课务安排");
             SetControlEnabled();
         }
 
