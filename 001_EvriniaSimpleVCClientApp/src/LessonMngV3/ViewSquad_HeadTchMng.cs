@@ -30,7 +30,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
         {
             get
             {
-                return ((EnVCSquad)Squad).Name;
+                return Squad.Name;
             }
         }
 
@@ -40,7 +40,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
         {
             get
             {
-                return ((EnVCSquad)Squad).ShortName;
+                return Squad.ShortName;
             }
         }
 
@@ -51,7 +51,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
         {
             get
             {
-                return ((EnVCSquad)Squad).Sequence;
+                return Squad.Sequence;
             }
         }
 
