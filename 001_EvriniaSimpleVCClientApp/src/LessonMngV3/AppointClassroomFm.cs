@@ -262,7 +262,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
 
         #region 属性、事件
 
-        private AppointClassroomMng Mng { get => ls; set => ls = value; }
+        private AppointClassroomMng Mng { get => mng; set => mng = value; }
 
         #endregion
 
@@ -368,7 +368,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
 
         private IGridViewBind<EnVCClassroom> ClassroomBind;
         private IGridViewBind<ViewGradeLesson_AptClsrm> SquadLessonBind;
-        private AppointClassroomMng ls;
+        private AppointClassroomMng mng;
 
         #endregion
     }
