@@ -235,7 +235,7 @@ namespace Evrinia.SimpleVC.ClientApp.LessonMngV3
                 if (Solution.TimeIsEnabled(act.TimeValue, false))
                 {
                     gradeFixedLsnEditGrid1[act.Time].Act = viewList[i];
-                    if (((EnVCGradeFixedLsnAct)viewList[i].SourceEntity).IsDblLessonAct) 
+                    if (act.IsDblLessonAct) 
                         gradeFixedLsnEditGrid1[act.Time.GetNext()].Act = viewList[i];
                     viewList.RemoveAt(i);
                 }
