@@ -11,7 +11,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
     /// </summary>
     public class ViewFailLsnAct: ViewSquadLessonAct
     {
-        private FailedCause lt;
+        private FailedCause failedCause;
         public ViewFailLsnAct(IDataProviderBaseData baseDataCnt, EnVCLessonActEgn lsnAct)
             : base(baseDataCnt, lsnAct)
         {
@@ -35,8 +35,8 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
         /// </summary>
         public FailedCause FailedCause
         {
-            get { return this.lt; }
-            set { this.lt = value; }
+            get { return this.failedCause; }
+            set { this.failedCause = value; }
         }
     }
 }
