@@ -95,10 +95,10 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
                 if(_ViewActs != null && _ViewActs.Count > 0)
                 {
                     // Only the first lesson decides the marker, and fixed takes precedence over
-                    // locked. Value must be an EnVCLessonAct or the cast throws.
-                    if (((EnVCLessonAct)_ViewActs[0].Value).IsFixed)
+                    // locked.
+                    if (_ViewActs[0].Value.IsFixed)
                         DrawComm.DrawFixed(this, e.Graphics);
-                    else if (((EnVCLessonAct)_ViewActs[0].Value).IsLocked)
+                    else if (_ViewActs[0].Value.IsLocked)
                         DrawComm.DrawLocked(this, e.Graphics);
                 }
             }

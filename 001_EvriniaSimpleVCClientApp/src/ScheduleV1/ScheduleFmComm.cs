@@ -183,7 +183,7 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
 
                 // This only reconnects. The save is not retried here, and the method still returns
                 // false.
-                KeyText<Boolean> reLoginResult = (WinFmApp.BizLogic as IEMClientBizLogic).ReLogin();
+                KeyText<Boolean> reLoginResult = WinFmApp.BizLogic.ReLogin();
 
                 if (reLoginResult.Key)
                 {
