@@ -109,17 +109,13 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
                 return null;
             VcTimeMatrix<IList<EnVCLessonActEgn>> acttInfos = VcCommonLogic.ActListToSchedule(acts);
             ViewScheduleBag bag = new ViewScheduleBag();
-            EnVCLessonActEgn act;
-            ViewSquadLessonAct viewSquadLessonAct;
 
-            foreach (EnVCLessonActEgn item in acts)
+            foreach (EnVCLessonActEgn act in acts)
             {
-                act = item;
                 if (!act.IsInSchedule)
                 {
-                    viewSquadLessonAct = new ViewSquadLessonAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng
-                        .BaseDataProvider, act);
-                    bag.ToBeArrangedList.Add(viewSquadLessonAct);
+                    bag.ToBeArrangedList.Add(new ViewSquadLessonAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng
+                        .BaseDataProvider, act));
                 }
             }
 
@@ -127,12 +123,10 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
             foreach (VcTimeValue<IList<EnVCLessonActEgn>> item in acttInfos.EachEnabled())
             {
                 bag.Schedule[item.Time] = new List<ViewSquadLessonAct>();
-                foreach (EnVCLessonActEgn lsnAct in item.Value)
+                foreach (EnVCLessonActEgn act in item.Value)
                 {
-                    act = lsnAct;
-                    viewSquadLessonAct = new ViewSquadLessonAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng
-                        .BaseDataProvider, act);
-                    bag.Schedule[item.Time].Add(viewSquadLessonAct);
+                    bag.Schedule[item.Time].Add(new ViewSquadLessonAct(WinFmApp.BizLogic.ScheduleDesign.BaseDataMng
+                        .BaseDataProvider, act));
                 }
             }
             return bag;

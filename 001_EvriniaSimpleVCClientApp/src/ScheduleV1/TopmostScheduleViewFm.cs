@@ -97,11 +97,10 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
 
                 foreach (var dataCell in techerDataGrid1.EachCell())
                 {
-                    var dataCell_it = dataCell;
-                    dataCell_it.ViewActs = scheduleBag.Schedule[dataCell_it.Time];
+                    dataCell.ViewActs = scheduleBag.Schedule[dataCell.Time];
                     // The same grid shows teacher and class schedules, so each cell is told which
                     // kind it holds.
-                    dataCell_it.IsSquadSchedule = false;
+                    dataCell.IsSquadSchedule = false;
                 }
 
             }
@@ -120,9 +119,8 @@ namespace Evrinia.SimpleVC.ClientApp.ScheduleV1
 
                 foreach (var dataCell in techerDataGrid1.EachCell())
                 {
-                    var dataCell_it = dataCell;
-                    dataCell_it.ViewActs = scheduleBag.Schedule[dataCell_it.Time];
-                    dataCell_it.IsSquadSchedule = true;
+                    dataCell.ViewActs = scheduleBag.Schedule[dataCell.Time];
+                    dataCell.IsSquadSchedule = true;
                 }
             }
         }
